@@ -1,0 +1,86 @@
+namespace GlobalObject.Properties
+{
+    using System.CodeDom.Compiler;
+    using System.ComponentModel;
+    using System.Diagnostics;
+    using System.Drawing;
+    using System.Globalization;
+    using System.Resources;
+    using System.Runtime.CompilerServices;
+    using ymuFteudswDQkk6lwo;
+
+    /// <summary>
+    ///   一个强类型的资源类，用于查找本地化的字符串等。
+    /// </summary>
+    [GeneratedCode("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0"), DebuggerNonUserCode]
+    internal class Resources
+    {
+        private static ResourceManager resourceMan;
+        private static CultureInfo resourceCulture;
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal Resources()
+        {
+        }
+
+        [EditorBrowsable(EditorBrowsableState.Advanced)]
+        internal static ResourceManager ResourceManager
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                if (object.ReferenceEquals(resourceMan, null))
+                {
+                    ResourceManager manager = new ResourceManager("GlobalObject.Properties.Resources", typeof(Resources).Assembly);
+                    resourceMan = manager;
+                }
+                return resourceMan;
+            }
+        }
+
+        [EditorBrowsable(EditorBrowsableState.Advanced)]
+        internal static CultureInfo Culture
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return resourceCulture;
+            }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                resourceCulture = value;
+            }
+        }
+
+        internal static Bitmap Image1
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                object obj2 = ResourceManager.GetObject(J65G0BFaBylGVs23bj.IsShbuSn7m(520), resourceCulture);
+                return (Bitmap)obj2;
+            }
+        }
+
+        internal static Bitmap Image2
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                object obj2 = ResourceManager.GetObject(J65G0BFaBylGVs23bj.IsShbuSn7m(532), resourceCulture);
+                return (Bitmap)obj2;
+            }
+        }
+
+        internal static Bitmap Image3
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                object obj2 = ResourceManager.GetObject(J65G0BFaBylGVs23bj.IsShbuSn7m(550), resourceCulture);
+                return (Bitmap)obj2;
+            }
+        }
+    }
+}
