@@ -14,7 +14,7 @@ namespace Microsoft.Office.Interop.Excel
 
         Workbook ActiveWorkbook { [DispId(308)] [return: MarshalAs(UnmanagedType.Interface)] get; }
 
-        object ActiveSheet { [DispId(307)] [return: MarshalAs(UnmanagedType.IDispatch)] get; }
+        dynamic ActiveSheet { [DispId(307)] [return: MarshalAs(UnmanagedType.IDispatch)] get; }
 
         AddIns AddIns { [DispId(549)] [return: MarshalAs(UnmanagedType.Interface)] get; }
 

@@ -12,8 +12,9 @@ namespace Microsoft.Office.Interop.Excel
         // 获取Excel表格中全部的Cell
         Range Cells { [DispId(238)] [return: MarshalAs(UnmanagedType.Interface)] get; }
 
-        [IndexerName("Range")]
-        Range this[[In][MarshalAs(UnmanagedType.Struct)] object Cell1, [In][Optional][MarshalAs(UnmanagedType.Struct)] object Cell2] { [DispId(197)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+        [DispId(197)]
+        [return: MarshalAs(UnmanagedType.Interface)]
+        Range get_Range([In][MarshalAs(UnmanagedType.Struct)] object Cell1, [In][Optional][MarshalAs(UnmanagedType.Struct)] object Cell2);
 
         Range UsedRange { [LCIDConversion(0)] [DispId(412)] [return: MarshalAs(UnmanagedType.Interface)] get; }
 
