@@ -76,3 +76,31 @@ namespace Tests
         public static T Open<T>() where T : Form => Application.OpenForms.OfType<T>().Last();
     }
 }
+
+namespace Tests
+{
+    using Microsoft.Office.Interop.Excel;
+
+    // A stand-in Excel with one open workbook whose first sheet holds the given rows (from A1).
+    public static class Book
+    {
+        public static ApplicationClass New(params object[][] rows)
+        {
+            var app = new ApplicationClass();
+            app.Workbooks.Add();
+            Worksheet sheet = app.ActiveSheet;
+            for (int r = 0; r < rows.Length; r++)
+            {
+                for (int c = 0; c < rows[r].Length; c++)
+                {
+                    if (rows[r][c] != null) sheet.Cells[r + 1, c + 1].Value = rows[r][c];
+                }
+            }
+            return app;
+        }
+
+        public static Worksheet Sheet(this Application app) => app.ActiveSheet;
+
+        public static Range At(this Application app, string address) => ((Worksheet)app.ActiveSheet).get_Range(address);
+    }
+}

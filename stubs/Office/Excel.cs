@@ -7,6 +7,13 @@ using System.Runtime.InteropServices;
 
 namespace Microsoft.Office.Interop.Excel
 {
+    // The embedded copies carry [TypeIdentifier], which would make the compiler look for them in a primary
+    // interop assembly; here they are the definitions themselves, so the name binds to this plain marker.
+    [System.AttributeUsage(System.AttributeTargets.Interface)]
+    internal sealed class TypeIdentifierAttribute : System.Attribute
+    {
+    }
+
     public delegate void AppEvents_SheetActivateEventHandler(object Sh);
     public delegate void AppEvents_SheetDeactivateEventHandler(object Sh);
     public delegate void AppEvents_WorkbookNewSheetEventHandler(Workbook Wb, object Sh);

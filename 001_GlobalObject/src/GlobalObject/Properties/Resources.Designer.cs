@@ -53,6 +53,16 @@ namespace GlobalObject.Properties
             }
         }
 
+        internal static Bitmap about_back
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                object obj2 = ResourceManager.GetObject("about_back", resourceCulture);
+                return (Bitmap)obj2;
+            }
+        }
+
         internal static Bitmap Image1
         {
             [MethodImpl(MethodImplOptions.NoInlining)]

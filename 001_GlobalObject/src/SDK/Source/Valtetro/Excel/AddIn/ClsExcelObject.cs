@@ -390,6 +390,22 @@ namespace DorreRen
 #if !DEBUG
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 #endif
+        public ClsExcelObject()
+        {
+        }
+
+        // 单元格的值是否为数字
+#if !DEBUG
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+#endif
+        public bool CellIsNumeric(Excel.Range rng)
+        {
+            return rng.Value2 is double;
+        }
+
+#if !DEBUG
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+#endif
         public List<string> GetWorkbooks()
         {
             var rValue = new List<string>();
@@ -551,11 +567,11 @@ namespace DorreRen
             }
             else if (ttr is Excel.ChartObject)
             {
-                return EnumSelectionType.ChartArea;
+                return EnumSelectionType.ChartObject;
             }
             else if (ttr is Excel.ChartArea)
             {
-                return EnumSelectionType.ChartObject;
+                return EnumSelectionType.ChartArea;
             }
             else
             {
