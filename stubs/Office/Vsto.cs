@@ -6,6 +6,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
+using Microsoft.Office.Tools.Ribbon;
 
 namespace Microsoft.Office.Tools
 {
@@ -16,10 +17,18 @@ namespace Microsoft.Office.Tools
 
         public CustomTaskPaneCollection CustomTaskPanes { get; } = new CustomTaskPaneCollection();
 
+        // The ribbons the add-in made; Office shows them.
+        public IList<RibbonBase> Ribbons { get; private set; } = new List<RibbonBase>();
+
         // What Office does when it loads and unloads the add-in.
         public void Start()
         {
             Initialize();
+            Ribbons = CreateRibbonObjects();
+            foreach (RibbonBase ribbon in Ribbons)
+            {
+                ribbon.OnLoad();
+            }
             Startup?.Invoke(this, EventArgs.Empty);
         }
 
@@ -31,6 +40,8 @@ namespace Microsoft.Office.Tools
         protected virtual void Initialize()
         {
         }
+
+        protected virtual RibbonBase[] CreateRibbonObjects() => new RibbonBase[0];
     }
 
     public class CustomTaskPane
@@ -161,7 +172,7 @@ namespace Microsoft.Office.Tools.Ribbon
             this.ribbons = new List<RibbonBase>(ribbons);
         }
 
-        public IEnumerable<RibbonBase> All => ribbons;
+        public RibbonBase[] ToArray() => ribbons.ToArray();
 
         public T GetRibbon<T>() where T : RibbonBase
         {

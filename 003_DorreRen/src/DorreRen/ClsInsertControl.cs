@@ -52,5 +52,39 @@ namespace DorreRen
         }
 
         #endregion
+
+        #region 插入控件
+
+        /// <summary>
+        /// 在选中的每个单元格中插入复选框
+        /// </summary>
+        public void InsertCheckBox()
+        {
+            InsertControls(XlFormControl.xlCheckBox);
+        }
+
+        /// <summary>
+        /// 在选中的每个单元格中插入单选按钮
+        /// </summary>
+        public void InsertOptionButton()
+        {
+            InsertControls(XlFormControl.xlOptionButton);
+        }
+
+        private void InsertControls(XlFormControl type)
+        {
+            Excel.Range rng = App.Selection as Excel.Range;
+            if (!IsContinue(rng))
+            {
+                return;
+            }
+            Excel.Worksheet sheet = rng.Worksheet;
+            foreach (Excel.Range cell in rng)
+            {
+                sheet.Shapes.AddFormControl(type, (int)cell.Left, (int)cell.Top, (int)cell.Width, (int)cell.Height);
+            }
+        }
+
+        #endregion
     }
 }
