@@ -110,6 +110,86 @@ namespace Navgater
             Close();
         }
 
+        private void FrmHighLightRow_Load(object sender, EventArgs e)
+        {
+            LoadWhereType();
+        }
+
+        private void btnSelectRange_Click(object sender, EventArgs e)
+        {
+            string address = new ClsExcelObject(excelApplication).GetRangeAddress(Text, "请选择数据区域：");
+            if (address.Length == 0)
+            {
+                return;
+            }
+            txtRange.Text = address;
+            Excel.Range range = GetSelectRange();
+            var columns = new ClsComboData<int>[range.Columns.Count];
+            for (int i = 0; i < columns.Length; i++)
+            {
+                columns[i] = new ClsComboData<int>(i + 1, ClsExcelObject.GetColumnNameByNum(range.Column + i));
+            }
+            ClsComboData<int>.BindingData(cboColumn, columns);
+        }
+
+        private void btnOk_Click(object sender, EventArgs e)
+        {
+            if (txtRange.Text.Length == 0)
+            {
+                MessageBox.Show("请先选择数据区域！", Text);
+                return;
+            }
+            var whereType = (EnumWhereType)cboWhereType.SelectedValue;
+            if (txtValue.Text.Length == 0 && whereType != EnumWhereType.Equal && whereType != EnumWhereType.UnEqual)
+            {
+                MessageBox.Show("请输入比较值！", Text);
+                return;
+            }
+            int column = (int)cboColumn.SelectedValue;
+            foreach (Excel.Range row in GetSelectRange().Rows)
+            {
+                if (IsMatch((object)row.Cells[1, column].Value, whereType, txtValue.Text))
+                {
+                    row.Interior.Color = ClsTurnColor.ColorNet2Vba(HighLightBackColor);
+                    row.Font.Color = ClsTurnColor.ColorNet2Vba(HighLightFontColor);
+                }
+            }
+            Close();
+        }
+
+        // 选择的区域：地址前可带“工作表!”
+        private Excel.Range GetSelectRange()
+        {
+            int split = txtRange.Text.LastIndexOf(ConstString.SplitterForExcelSheetAndRange, StringComparison.Ordinal);
+            Excel.Worksheet sheet = split < 0 ? excelApplication.ActiveSheet : excelApplication.ActiveWorkbook.Sheets[txtRange.Text.Substring(0, split)];
+            return sheet.get_Range(txtRange.Text.Substring(split + 1), Type.Missing);
+        }
+
+        // 单元格和比较值都是数字时按数值比较，否则按文本比较
+        private static bool IsMatch(object cellValue, EnumWhereType whereType, string value)
+        {
+            string text = Convert.ToString(cellValue);
+            double number;
+            int compare = cellValue is double && double.TryParse(value, out number)
+                ? ((double)cellValue).CompareTo(number)
+                : string.CompareOrdinal(text, value);
+            switch (whereType)
+            {
+                case EnumWhereType.Equal: return compare == 0;
+                case EnumWhereType.UnEqual: return compare != 0;
+                case EnumWhereType.More: return compare > 0;
+                case EnumWhereType.MoreAndEqual: return compare >= 0;
+                case EnumWhereType.Less: return compare < 0;
+                case EnumWhereType.LessAndEqual: return compare <= 0;
+                case EnumWhereType.StartWith: return text.StartsWith(value, StringComparison.Ordinal);
+                case EnumWhereType.StartNoWith: return !text.StartsWith(value, StringComparison.Ordinal);
+                case EnumWhereType.EndWith: return text.EndsWith(value, StringComparison.Ordinal);
+                case EnumWhereType.EndNoWith: return !text.EndsWith(value, StringComparison.Ordinal);
+                case EnumWhereType.Include: return text.Contains(value);
+                default: return !text.Contains(value);
+            }
+        }
+
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null))

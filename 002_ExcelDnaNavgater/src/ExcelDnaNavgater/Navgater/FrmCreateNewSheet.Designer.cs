@@ -172,7 +172,7 @@ namespace Navgater
             // lb_SheetType
             // 
             this.lb_SheetType.AutoSize = true;
-            this.lb_SheetType.Location = new System.Drawing.Point(16, 55);
+            this.lb_SheetType.Location = new System.Drawing.Point(16, 26);
             this.lb_SheetType.Name = "lb_SheetType";
             this.lb_SheetType.Size = new System.Drawing.Size(77, 12);
             this.lb_SheetType.TabIndex = 9;
@@ -181,7 +181,7 @@ namespace Navgater
             // lb_SheetReferrc
             // 
             this.lb_SheetReferrc.AutoSize = true;
-            this.lb_SheetReferrc.Location = new System.Drawing.Point(16, 26);
+            this.lb_SheetReferrc.Location = new System.Drawing.Point(16, 55);
             this.lb_SheetReferrc.Name = "lb_SheetReferrc";
             this.lb_SheetReferrc.Size = new System.Drawing.Size(77, 12);
             this.lb_SheetReferrc.TabIndex = 8;
