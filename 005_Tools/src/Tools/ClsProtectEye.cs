@@ -24,6 +24,21 @@ namespace Tools
         private string PictureFilePath;
 
         /// <summary>
+        /// 护眼模式：背景图片随插件放在程序目录（影子复制时取原目录），订阅Excel事件
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public ClsProtectEye(Microsoft.Office.Interop.Excel.Application application)
+        {
+            ExcelApplication = application;
+            PictureFilePath = Path.Combine(Path.GetDirectoryName(new System.Uri(typeof(ClsProtectEye).Assembly.CodeBase).LocalPath), "ProtectEye.png");
+            ExcelApplication.WorkbookNewSheet += OnWorkbookNewSheet;
+            ExcelApplication.WindowActivate += OnWindowActivate;
+            ExcelApplication.WindowDeactivate += OnWindowDeactivate;
+            ExcelApplication.SheetActivate += OnSheetActivate;
+            ExcelApplication.SheetDeactivate += OnSheetDeactivate;
+        }
+
+        /// <summary>
         /// 护眼模式是否已经打开
         /// </summary>
         public bool IsOpen
@@ -234,7 +249,7 @@ namespace Tools
         {
             try
             {
-                if (MessageBox.Show("确定要开启护眼模式吗？\n图片路径：" + "\n重启程序后注销和安装Addin后恢复", "开启护眼模式", MessageBoxButtons.YesNo) == DialogResult.No)
+                if (MessageBox.Show("确定要开启护眼模式吗？\n图片路径：" + PictureFilePath + "\n重启程序后注销和安装Addin后恢复", "开启护眼模式", MessageBoxButtons.YesNo) == DialogResult.No)
                 {
                     return false;
                 }

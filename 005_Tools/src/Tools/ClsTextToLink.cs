@@ -19,6 +19,53 @@ namespace Tools
         }
 
         /// <summary>
+        /// 把选区中每个单元格的文本转为相应的超链接
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public void TextToLink()
+        {
+            Microsoft.Office.Interop.Excel.Range selection = ExcelApplication.Selection as Microsoft.Office.Interop.Excel.Range;
+            if (selection == null)
+            {
+                return;
+            }
+            Microsoft.Office.Interop.Excel.Workbook workbook = ExcelApplication.ActiveWorkbook;
+            foreach (Microsoft.Office.Interop.Excel.Range range in selection)
+            {
+                string content = Convert.ToString(range.Value);
+                if (!string.IsNullOrEmpty(content))
+                {
+                    CreateLink(workbook, range, workbook.Path, content);
+                }
+            }
+        }
+
+        /// <summary>
+        /// 本工作簿的工作表
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private bool LocalSheet(Microsoft.Office.Interop.Excel.Workbook workbook, string content)
+        {
+            foreach (Microsoft.Office.Interop.Excel.Worksheet sheet in workbook.Worksheets)
+            {
+                if (sheet.Name == content)
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// 本地文件夹
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private bool LocalFolder(string content)
+        {
+            return Directory.Exists(content);
+        }
+
+        /// <summary>
         /// 内容分类
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -80,7 +127,7 @@ namespace Tools
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private bool UrlBasic(string content)
         {
-            return Regex.IsMatch(content.ToLower(), "");
+            return Regex.IsMatch(content.ToLower(), @"^((https?|ftp)://|www\.)[\w\-]+(\.[\w\-]+)+(:\d+)?([/?#]\S*)?$");
         }
 
         /// <summary>
@@ -155,19 +202,19 @@ namespace Tools
 
             if (UrlBasic(content))
             {
-                CreateIPLink(range, content);
+                CreateUrlLink(range, content);
                 return;
             }
 
             if (Email(content))
             {
-                CreateUrlLink(range, content);
+                CreateEmailLink(range, content);
                 return;
             }
 
             if (IsIP(content))
             {
-                CreateEmailLink(range, content);
+                CreateIPLink(range, content);
                 return;
             }
         }
@@ -179,6 +226,15 @@ namespace Tools
         private void CreateLocalSheetLink(Microsoft.Office.Interop.Excel.Range range, string content)
         {
             range.Hyperlinks.Add(range, "", "#" + content + "", System.Reflection.Missing.Value, System.Reflection.Missing.Value);
+        }
+
+        /// <summary>
+        /// 本地文件夹
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void CreateLocalFolderLink(Microsoft.Office.Interop.Excel.Range range, string content)
+        {
+            range.Hyperlinks.Add(range, content, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value);
         }
 
         /// <summary>

@@ -40,6 +40,40 @@ namespace Tools
 			Close();
 		}
 
+		/// <summary>
+		/// 读取当前窗口的显示开关（开檔日期对应显示公式，存檔日期对应显示零值）
+		/// </summary>
+		private void FrmExcelDisplaySetting_Load(object sender, System.EventArgs e)
+		{
+			DorreRen.ClsExcelObject excel = new DorreRen.ClsExcelObject(excelApplication);
+			chkBackground.Checked = excel.DisplayGridlines;
+			chkHeadings.Checked = excel.DisplayHeadings;
+			chkSheetTabs.Checked = excel.DisplayWorkbookTabs;
+			chkFormulaBar.Checked = excel.DisplayFormulaBar;
+			chkStatusBar.Checked = excel.DisplayStatusBar;
+			chkPageBreaks.Checked = excel.DisplayPageBreaks;
+			chkVerticalScrollBar.Checked = excel.DisplayVerticalScrollBar;
+			chkHorizontalScrollBar.Checked = excel.DisplayHorizontalScrollBar;
+			chkOpenDate.Checked = excel.DisplayFormulas;
+			chkSaveDate.Checked = excel.DisplayZeros;
+		}
+
+		private void btnOk_Click(object sender, System.EventArgs e)
+		{
+			DorreRen.ClsExcelObject excel = new DorreRen.ClsExcelObject(excelApplication);
+			excel.DisplayGridlines = chkBackground.Checked;
+			excel.DisplayHeadings = chkHeadings.Checked;
+			excel.DisplayWorkbookTabs = chkSheetTabs.Checked;
+			excel.DisplayFormulaBar = chkFormulaBar.Checked;
+			excel.DisplayStatusBar = chkStatusBar.Checked;
+			excel.DisplayPageBreaks = chkPageBreaks.Checked;
+			excel.DisplayVerticalScrollBar = chkVerticalScrollBar.Checked;
+			excel.DisplayHorizontalScrollBar = chkHorizontalScrollBar.Checked;
+			excel.DisplayFormulas = chkOpenDate.Checked;
+			excel.DisplayZeros = chkSaveDate.Checked;
+			Close();
+		}
+
 		private void picPreview_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
 		{
 			base.OnPaint(e);

@@ -29,6 +29,57 @@ namespace Tools
             }
         }
         /// <summary>
+        /// 分析活动单元格的公式，按函数检查并提示
+        /// </summary>
+        public void AnalysisFormula()
+        {
+            Range rng=xlApp.ActiveCell;
+            if(rng==null || !IsFormula (rng))
+            {
+                MessageBox.Show ("活动单元格没有公式！","提示");
+                return;
+            }
+            string s=rng.Formula;
+            string name=s.TrimStart ('=').Split ('(')[0].Trim ().ToUpper ();
+            switch(name)
+            {
+                case "SUM": SUM (rng); break;
+                case "SUMIFS": SUMIFS (rng); break;
+                case "AVERAGEIF": AVERAGEIF (rng); break;
+                case "MAX": MAX (rng); break;
+                case "MINIFS": MINIFS (rng); break;
+                case "MAXIFS": MAXIFS (rng); break;
+                default: MessageBox.Show ("暂不支持分析此公式："+s,"提示"); break;
+            }
+        }
+
+        /// <summary>
+        /// 把引用单元格逐个拆开，返回其中隐藏的单元格地址（以逗号分隔）
+        /// </summary>
+        private string SplitPrecedent(Range rng)
+        {
+            List<string> hidden=new List<string> ();
+            Range precedents;
+            try
+            {
+                precedents=rng.Precedents;
+            }
+            catch
+            {
+                return "";
+            }
+            foreach(Range c in precedents)
+            {
+                string address=c.get_Address (false,false);
+                if((c.EntireRow.Hidden || c.EntireColumn.Hidden) && !hidden.Contains (address))
+                {
+                    hidden.Add (address);
+                }
+            }
+            return string.Join (",",hidden);
+        }
+
+        /// <summary>
         /// 返回连续表达式，遇到括号外的运算符或多余的右括号时结束
         /// </summary>
         private string GetContinuous(string m)

@@ -59,13 +59,31 @@ namespace Tools
             }
         }
 
+        /// <summary>
+        /// 把选中的设置设为当前设置（设置窗体关闭本窗体后重新读取，可再修改并保存）
+        /// </summary>
+        private void btnModify_Click(object sender, EventArgs e)
+        {
+            if (this.lstAllConfig.SelectedItems.Count > 0)
+            {
+                ListViewItem item = this.lstAllConfig.SelectedItems[0];
+                ClsThisAddinConfig aClsThisAddinConfig = new ClsThisAddinConfig(ClsGetThisAddinInfo.PublicPath);
+                aClsThisAddinConfig.WriteConfig("QuickInput", "用户配置数据源设定", item.SubItems[2].Text);
+                aClsThisAddinConfig.WriteConfig("QuickInput", "显示快捷录入选项", item.SubItems[3].Text);
+                aClsThisAddinConfig.WriteConfig("QuickInput", "显示模板", item.SubItems[4].Text);
+                aClsThisAddinConfig.WriteConfig("QuickInput", "显示数据", item.SubItems[5].Text);
+                this.DialogResult = System.Windows.Forms.DialogResult.OK;
+                this.Close();
+            }
+        }
+
         private void chkOnlyDisplayToWorkbookName_CheckedChanged(object sender, EventArgs e)
         {
             this.lstAllConfig.Items.Clear();
             ClsQuickInputConfig aClsQuickInputConfig = new ClsQuickInputConfig(ClsGetThisAddinInfo.PublicPath);
             if (this.chkOnlyDisplayToWorkbookName.Checked)
             {
-                this.lstAllConfig.Items.AddRange(aClsQuickInputConfig.GetItems("QUICK_INPUT_PREFIX" + this.MyApplication.ThisWorkbook.Name + ".xlsx"));
+                this.lstAllConfig.Items.AddRange(aClsQuickInputConfig.GetItems(this.MyApplication.ThisWorkbook.Name));
             }
             else
             {

@@ -223,6 +223,22 @@ namespace Tools
         }
 
         /// <summary>
+        /// 把月历选中的日期以所选格式写入选中的单元格
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void btnOK_Click(object sender, EventArgs e)
+        {
+            Microsoft.Office.Interop.Excel.Range range = application.Selection as Microsoft.Office.Interop.Excel.Range;
+            if (range != null)
+            {
+                range.NumberFormat = this.GetFormatString();
+                range.Value = this.monthCalendar1.SelectionStart.Date;
+            }
+            this.Close();
+        }
+
+        /// <summary>
         /// 关闭事件
         /// </summary>
         /// <param name="sender"></param>

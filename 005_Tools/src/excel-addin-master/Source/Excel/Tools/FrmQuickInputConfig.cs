@@ -52,6 +52,16 @@ namespace Tools
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
+        private void btnGetDataRange_Click(object sender, EventArgs e)
+        {
+            string address = new ClsExcelObject(mExcelApp).GetRangeAddress("数据源设定", "请选择快捷录入的数据源区域", true);
+            if (address.Length > 0)
+            {
+                txtShowFormDataRange.Text = address;
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
         private void GetCurrentSetting()
         {
             ClsThisAddinConfig clsThisAddinConfig = new ClsThisAddinConfig(ClsGetThisAddinInfo.PublicPath);
