@@ -165,7 +165,7 @@ namespace Optimize
             textBox1.Lines = lines.ToArray();
         }
 
-        private string ApplyDelete(string text)
+        internal string ApplyDelete(string text)
         {
             if (text.Length == 0)
                 return "";

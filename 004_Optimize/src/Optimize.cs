@@ -4,6 +4,11 @@ using Microsoft.Office.Interop.Excel;
 namespace Optimize
 {
 	/// <summary>
+	/// 从各区域的单元格中提取数据，每项一行
+	/// </summary>
+	public delegate System.Collections.Generic.List<string> DelegateGetDataInCells(System.Collections.Generic.List<Range> ranges);
+
+	/// <summary>
 	/// 从源区域按起止字符串提取数据到目标区域
 	/// </summary>
 	public delegate void DelegateGetDataInCellsEx(Range rngSrc, Range rngAim, string strStart, string strEnd);

@@ -151,7 +151,7 @@ namespace Optimize
         public void GetChineseCharFromCells()
         {
             //购买版
-            if (DorreRen.ClsGetThisAddinInfo.GetVersionType() == DorreRen.EnumVersionType.仅供免费版使用这些功能)
+            if (DorreRen.ClsGetThisAddinInfo.GetVersionType() == DorreRen.EnumVersionType.Free)
             {
                 System.Windows.Forms.MessageBox.Show("该功能仅供免费版使用，请购买后继续使用，谢谢!", "查看详情...");
                 return;
@@ -190,7 +190,7 @@ namespace Optimize
         public void GetCommentsFromCells()
         {
             //购买版
-            if (DorreRen.ClsGetThisAddinInfo.GetVersionType() == DorreRen.EnumVersionType.仅供免费版使用这些功能)
+            if (DorreRen.ClsGetThisAddinInfo.GetVersionType() == DorreRen.EnumVersionType.Free)
             {
                 System.Windows.Forms.MessageBox.Show("该功能仅供免费版使用，请购买后继续使用，谢谢!", "查看详情...");
                 return;
@@ -217,6 +217,36 @@ namespace Optimize
                 }
             }
             return result;
+        }
+
+
+        /// <summary>
+        /// 从选区单元格提取两个字符串之间的文本
+        /// </summary>
+        public void GetDataBetweenStrings()
+        {
+            ShowMultiColumnForm("从选区单元格提取两个字符串之间的文本", new DelegateGetDataInCellsEx(ExtractBetweenStrings), new List<string> { "开始字符串", "结束字符串" });
+        }
+
+        private void ExtractBetweenStrings(Excel.Range rngSrc, Excel.Range rngAim, string strStart, string strEnd)
+        {
+            int row = 1;
+            foreach (Excel.Range cell in rngSrc)
+            {
+                string str = Convert.ToString(cell.Text);
+                string result = "";
+                int start = str.IndexOf(strStart, StringComparison.Ordinal);
+                if (start >= 0)
+                {
+                    start += strStart.Length;
+                    int end = strEnd.Length == 0 ? str.Length : str.IndexOf(strEnd, start, StringComparison.Ordinal);
+                    if (end >= 0)
+                    {
+                        result = str.Substring(start, end - start);
+                    }
+                }
+                rngAim.Cells[row++, 1].Value = result;
+            }
         }
 
 

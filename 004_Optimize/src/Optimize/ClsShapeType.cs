@@ -365,4 +365,116 @@ namespace Optimize
             return false;
         }
     }
+
+    //ActiveX 控件之文本框
+    public class ClsShapeActiveXTextbox : ClsShapeType
+    {
+        public override bool IsSelfType(Excel.Shape shape)
+        {
+            if (shape.Type == Microsoft.Office.Core.MsoShapeType.msoOLEControlObject
+                && shape.OLEFormat.progID == "Forms.TextBox.1")//文本框（ActiveX 控件）
+            {
+                return true;
+            }
+            return false;
+        }
+    }
+
+    //ActiveX 控件之数值调节钮
+    public class ClsShapeActiveXSpinner : ClsShapeType
+    {
+        public override bool IsSelfType(Excel.Shape shape)
+        {
+            if (shape.Type == Microsoft.Office.Core.MsoShapeType.msoOLEControlObject
+                && shape.OLEFormat.progID == "Forms.SpinButton.1")//数值调节钮（ActiveX 控件）
+            {
+                return true;
+            }
+            return false;
+        }
+    }
+
+    //ActiveX 控件之列表框
+    public class ClsShapeActiveXListbox : ClsShapeType
+    {
+        public override bool IsSelfType(Excel.Shape shape)
+        {
+            if (shape.Type == Microsoft.Office.Core.MsoShapeType.msoOLEControlObject
+                && shape.OLEFormat.progID == "Forms.ListBox.1")//列表框（ActiveX 控件）
+            {
+                return true;
+            }
+            return false;
+        }
+    }
+
+    //ActiveX 控件之标签
+    public class ClsShapeActiveXLabel : ClsShapeType
+    {
+        public override bool IsSelfType(Excel.Shape shape)
+        {
+            if (shape.Type == Microsoft.Office.Core.MsoShapeType.msoOLEControlObject
+                && shape.OLEFormat.progID == "Forms.Label.1")//标签（ActiveX 控件）
+            {
+                return true;
+            }
+            return false;
+        }
+    }
+
+    //ActiveX 控件之滚动条
+    public class ClsShapeActiveXScrollbar : ClsShapeType
+    {
+        public override bool IsSelfType(Excel.Shape shape)
+        {
+            if (shape.Type == Microsoft.Office.Core.MsoShapeType.msoOLEControlObject
+                && shape.OLEFormat.progID == "Forms.ScrollBar.1")//滚动条（ActiveX 控件）
+            {
+                return true;
+            }
+            return false;
+        }
+    }
+
+    //ActiveX 控件之选项按钮
+    public class ClsShapeActiveXOption : ClsShapeType
+    {
+        public override bool IsSelfType(Excel.Shape shape)
+        {
+            if (shape.Type == Microsoft.Office.Core.MsoShapeType.msoOLEControlObject
+                && shape.OLEFormat.progID == "Forms.OptionButton.1")//选项按钮（ActiveX 控件）
+            {
+                return true;
+            }
+            return false;
+        }
+    }
+
+    //ActiveX 控件之图像
+    public class ClsShapeActiveXImage : ClsShapeType
+    {
+        public override bool IsSelfType(Excel.Shape shape)
+        {
+            if (shape.Type == Microsoft.Office.Core.MsoShapeType.msoOLEControlObject
+                && shape.OLEFormat.progID == "Forms.Image.1")//图像（ActiveX 控件）
+            {
+                return true;
+            }
+            return false;
+        }
+    }
+
+    //ActiveX 控件之切换按钮
+    public class ClsShapeActiveXToggle : ClsShapeType
+    {
+        public override bool IsSelfType(Excel.Shape shape)
+        {
+            if (shape.Type == Microsoft.Office.Core.MsoShapeType.msoOLEControlObject
+                && shape.OLEFormat.progID == "Forms.ToggleButton.1")//切换按钮（ActiveX 控件）
+            {
+                return true;
+            }
+            return false;
+        }
+    }
 }

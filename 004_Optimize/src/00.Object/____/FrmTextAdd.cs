@@ -140,7 +140,7 @@ namespace Optimize
             txtPreview.Lines = preview.ToArray();
         }
 
-        private string AddText2Str(string oldStr)
+        internal string AddText2Str(string oldStr)
         {
             if (oldStr.Length == 0)
             {
