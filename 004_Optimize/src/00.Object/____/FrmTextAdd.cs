@@ -379,7 +379,7 @@ namespace Optimize
             this.MinimizeBox = false;
             this.Name = "FrmTextAdd";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-            this.Text = "警告";
+            this.Text = "添加文本";
             this.Load += new System.EventHandler(this.FrmTextAdd_Load);
             this.gbNewText.ResumeLayout(false);
             this.gbNewText.PerformLayout();
