@@ -165,7 +165,7 @@ namespace ExcelHost
                     view.Value = cell.HasFormula && app.ActiveWindow.DisplayFormulas ? cell.Formula : cell.Text;
                     int fill = Convert.ToInt32(cell.Interior.Color);
                     if (fill != 16777215) view.Style.BackColor = ClsTurnColor.ColorVba2Net(fill);
-                    view.Style.ForeColor = ClsTurnColor.ColorVba2Net(Convert.ToInt32(cell.Font.Color));
+                    view.Style.ForeColor = cell.Hyperlinks.Count > 0 ? Color.Blue : ClsTurnColor.ColorVba2Net(Convert.ToInt32(cell.Font.Color));
                 }
                 if (app.ActiveCell is Range active && active.Row <= rows && active.Column <= cols) grid.CurrentCell = grid[active.Column - 1, active.Row - 1];
             }
