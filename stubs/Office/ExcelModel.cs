@@ -478,6 +478,7 @@ namespace Microsoft.Office.Interop.Excel
         private IEnumerable<(int, int)> Positions => areas.SelectMany(a => a.Positions());
         private bool Single => areas.Count == 1 && First.R1 == First.R2 && First.C1 == First.C2;
         private Cell Peek() => sheet.Peek(First.R1, First.C1);
+        internal bool Holds(int row, int col) => areas.Any(a => a.Contains(new Util.Rect(row, col, row, col)));
         private RangeClass With(Util.Rect rect, RangeMode m = RangeMode.Cells) => new RangeClass(sheet, new[] { rect }, m);
 
         public Application Application => sheet.App;
@@ -729,7 +730,7 @@ namespace Microsoft.Office.Interop.Excel
         public object Select()
         {
             sheet.selection = this;
-            if (!Positions.Take(Count).Contains((sheet.activeCell.Row, sheet.activeCell.Column))) sheet.activeCell = With(new Util.Rect(First.R1, First.C1, First.R1, First.C1));
+            if (!Holds(sheet.activeCell.Row, sheet.activeCell.Column)) sheet.activeCell = With(new Util.Rect(First.R1, First.C1, First.R1, First.C1));
             sheet.App.OnSelectionChange(this);
             return true;
         }
@@ -737,7 +738,7 @@ namespace Microsoft.Office.Interop.Excel
         public object Activate()
         {
             sheet.activeCell = With(new Util.Rect(First.R1, First.C1, First.R1, First.C1));
-            if (!(sheet.selection is RangeClass current) || !current.Positions.Contains((First.R1, First.C1))) sheet.selection = sheet.activeCell;
+            if (!(sheet.selection is RangeClass current) || !current.Holds(First.R1, First.C1)) sheet.selection = sheet.activeCell;
             return true;
         }
 
@@ -981,7 +982,7 @@ namespace Microsoft.Office.Interop.Excel
             this.range = (RangeClass)range;
         }
 
-        private List<HyperlinkClass> Links => range.sheet.cells.Where(kv => kv.Value.Link != null && range.areas.Any(a => a.Contains(new Util.Rect(kv.Key.Item1, kv.Key.Item2, kv.Key.Item1, kv.Key.Item2))))
+        private List<HyperlinkClass> Links => range.sheet.cells.Where(kv => kv.Value.Link != null && range.Holds(kv.Key.Item1, kv.Key.Item2))
             .OrderBy(kv => kv.Key).Select(kv => kv.Value.Link).ToList();
 
         public int Count => Links.Count;

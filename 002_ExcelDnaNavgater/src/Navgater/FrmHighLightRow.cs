@@ -123,7 +123,7 @@ namespace Navgater
                 return;
             }
             txtRange.Text = address;
-            Excel.Range range = GetSelectRange();
+            Excel.Range range = new ClsExcelObject(excelApplication).GetRange(txtRange.Text);
             var columns = new ClsComboData<int>[range.Columns.Count];
             for (int i = 0; i < columns.Length; i++)
             {
@@ -146,7 +146,7 @@ namespace Navgater
                 return;
             }
             int column = (int)cboColumn.SelectedValue;
-            foreach (Excel.Range row in GetSelectRange().Rows)
+            foreach (Excel.Range row in new ClsExcelObject(excelApplication).GetRange(txtRange.Text).Rows)
             {
                 if (IsMatch((object)row.Cells[1, column].Value, whereType, txtValue.Text))
                 {
@@ -155,14 +155,6 @@ namespace Navgater
                 }
             }
             Close();
-        }
-
-        // 选择的区域：地址前可带“工作表!”
-        private Excel.Range GetSelectRange()
-        {
-            int split = txtRange.Text.LastIndexOf(ConstString.SplitterForExcelSheetAndRange, StringComparison.Ordinal);
-            Excel.Worksheet sheet = split < 0 ? excelApplication.ActiveSheet : excelApplication.ActiveWorkbook.Sheets[txtRange.Text.Substring(0, split)];
-            return sheet.get_Range(txtRange.Text.Substring(split + 1), Type.Missing);
         }
 
         // 单元格和比较值都是数字时按数值比较，否则按文本比较

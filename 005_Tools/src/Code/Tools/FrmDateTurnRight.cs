@@ -58,7 +58,7 @@ namespace Tools
                 MessageBox.Show("请选择需要转换的日期区域！", "提示");
                 return;
             }
-            fun(ClsRangeAddress.GetRange(xlApp, txtRange.Text), cboFormat.Text);
+            fun(new ClsExcelObject(xlApp).GetRange(txtRange.Text), cboFormat.Text);
             Close();
         }
 

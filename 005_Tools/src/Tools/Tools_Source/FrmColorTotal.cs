@@ -46,7 +46,7 @@ namespace Tools
             int p = address.LastIndexOf(ConstString.SplitterForExcelSheetAndRange);
             cboSheet.SelectedItem = address.Substring(0, p);
             txtMezbar.Text = address.Substring(p + 1);
-            Range rng = ClsRangeAddress.GetRange(application, address);
+            Range rng = new ClsExcelObject(application).GetRange(address);
             cblColumns.Items.Clear();
             cboCode.Items.Clear();
             for (int c = 1; c <= rng.Columns.Count; c++)
@@ -72,7 +72,7 @@ namespace Tools
                 return;
             }
             txtHesab.Text = address;
-            cboCode.SelectedItem = AddColor(ClsRangeAddress.GetRange(application, address));
+            cboCode.SelectedItem = AddColor(new ClsExcelObject(application).GetRange(address));
         }
 
         private void btn_OK_Click(object sender, EventArgs e)
@@ -82,7 +82,7 @@ namespace Tools
                 MessageBox.Show("请选择统计区域、颜色和统计列。", "颜色统计");
                 return;
             }
-            Range rng = ClsRangeAddress.GetRange(application, cboSheet.SelectedItem + ConstString.SplitterForExcelSheetAndRange + txtMezbar.Text);
+            Range rng = new ClsExcelObject(application).GetRange(cboSheet.SelectedItem + ConstString.SplitterForExcelSheetAndRange + txtMezbar.Text);
             List<int> columns = new List<int>();
             foreach (int i in cblColumns.CheckedIndices)
             {

@@ -62,7 +62,7 @@ namespace Tools
             }
             try
             {
-                foreach (Range cell in ClsRangeAddress.GetRange(mExcelApp, strDataRange))
+                foreach (Range cell in new ClsExcelObject(mExcelApp).GetRange(strDataRange))
                 {
                     object value = cell.Value;
                     if (value != null && !lstData.Items.Contains(value))

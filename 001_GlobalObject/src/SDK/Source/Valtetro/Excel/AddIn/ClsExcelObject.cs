@@ -394,6 +394,17 @@ namespace DorreRen
         {
         }
 
+        // 取区域窗口返回的地址（可带“工作表!”前缀）所指的区域
+#if !DEBUG
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+#endif
+        public Excel.Range GetRange(string strAddress)
+        {
+            int split = strAddress.LastIndexOf(ConstString.SplitterForExcelSheetAndRange, StringComparison.Ordinal);
+            Excel.Worksheet sheet = split < 0 ? this.ActiveSheet : this.ThisWorkbook.Worksheets[strAddress.Substring(0, split)];
+            return sheet.get_Range(strAddress.Substring(split + 1), Type.Missing);
+        }
+
         // 单元格的值是否为数字
 #if !DEBUG
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
