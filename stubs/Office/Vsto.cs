@@ -56,8 +56,6 @@ namespace Microsoft.Office.Tools
         public UserControl Control { get; }
         public string Title { get; }
         public object Window { get; }
-        public bool Visible { get; set; }
-        public int Width { get; set; } = 200;
     }
 
     public class CustomTaskPaneCollection : IEnumerable<CustomTaskPane>
@@ -72,8 +70,6 @@ namespace Microsoft.Office.Tools
             panes.Add(pane);
             return pane;
         }
-
-        public bool Remove(CustomTaskPane customTaskPane) => panes.Remove(customTaskPane);
 
         public IEnumerator<CustomTaskPane> GetEnumerator() => panes.GetEnumerator();
 
@@ -101,8 +97,6 @@ namespace Microsoft.Office.Tools.Ribbon
 
         public string Name { get; set; }
         public string Label { get; set; }
-        public object Tag { get; set; }
-        public bool Visible { get; set; } = true;
 
         public bool Enabled
         {
@@ -122,7 +116,6 @@ namespace Microsoft.Office.Tools.Ribbon
     {
         public Image Image { get; set; }
         public bool ShowImage { get; set; }
-        public string ScreenTip { get; set; }
         public event RibbonControlEventHandler Click;
 
         // What Office does when the user clicks the button.
