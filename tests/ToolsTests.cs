@@ -253,24 +253,24 @@ namespace Tests
         [Fact]
         public void ColorTotalCountsAndSumsCellsOfTheChosenFillPerColumn()
         {
-            var app = Book.New(new object[] { "名称", "数量", "金额" }, new object[] { "甲", 10, 1.5 }, new object[] { "乙", 20, 2 },
+            var app = Book.New(new object[] { "名称", "数量", "金额" }, new object[] { "甲", 10, 1.5, 5 }, new object[] { "乙", 20, 2 },
                 new object[] { "丙", 30, 4 }, new object[] { "丁", "无", 8 });
-            foreach (string a in new[] { "B2", "B4", "B5", "C2", "C3", "E1" }) app.At(a).Interior.Color = 65535;
+            foreach (string a in new[] { "B2", "B4", "B5", "C2", "C3", "D2", "E1" }) app.At(a).Interior.Color = 65535;
             app.At("C5").Interior.Color = 255;
             new ClsColorTotal(app).ColorTotal();
             var form = Ui.Open<FrmColorTotal>();
             new ClsColorTotal(app).ColorTotal();
             Assert.Single(System.Windows.Forms.Application.OpenForms.OfType<FrmColorTotal>());
             Assert.Equal("请选择统计区域、颜色和统计列。", Ui.Run(() => Ui.Click(form, "btn_OK")).Single());
-            Pick(app, form, "btnMezbarOpen", "A1:C5");
-            Assert.Equal("Sheet1|$A$1:$C$5", Ui.Find<ComboBox>(form, "cboSheet").SelectedItem + "|" + Ui.Find<TextBox>(form, "txtMezbar").Text);
+            Pick(app, form, "btnMezbarOpen", "A1:D5");
+            Assert.Equal("Sheet1|$A$1:$D$5", Ui.Find<ComboBox>(form, "cboSheet").SelectedItem + "|" + Ui.Find<TextBox>(form, "txtMezbar").Text);
             var columns = Ui.Find<CheckedListBox>(form, "cblColumns");
-            Assert.Equal(new[] { "名称", "数量", "金额" }, columns.Items.Cast<string>());
+            Assert.Equal(new[] { "名称", "数量", "金额", "D1" }, columns.Items.Cast<string>());
             Assert.Equal(new[] { "16777215", "65535", "255" }, Ui.Find<ComboBox>(form, "cboCode").Items.Cast<string>());
             Pick(app, form, "btnHesabOpen", "E1");
             Assert.Equal("65535", Ui.Find<ComboBox>(form, "cboCode").SelectedItem);
             columns.SetItemChecked(0, false);
-            Assert.Equal("数量：个数 3，合计 40\r\n金额：个数 2，合计 3.5\r\n", Ui.Run(() => Ui.Click(form, "btn_OK")).Single().Replace(Environment.NewLine, "\r\n"));
+            Assert.Equal("数量：个数 3，合计 40\r\n金额：个数 2，合计 3.5\r\nD1：个数 1，合计 5\r\n", Ui.Run(() => Ui.Click(form, "btn_OK")).Single().Replace(Environment.NewLine, "\r\n"));
             form.Close();
             Assert.Null(FrmColorTotal._instance);
         }

@@ -146,6 +146,9 @@ namespace ExcelHost
                 grid.Rows.Clear();
                 grid.ColumnCount = 0;
                 Text = "Excel (stand-in) - " + (app.ActiveWorkbook?.Name ?? "") + " - DorreRen";
+                // Excel shows a sheet's background picture behind its unfilled cells; the picture's colour stands for it here.
+                string picture = (sheet as WorksheetClass)?.BackgroundPicture ?? "";
+                using (var image = picture.Length > 0 ? new Bitmap(picture) : null) grid.DefaultCellStyle.BackColor = image?.GetPixel(0, 0) ?? Color.White;
                 if (sheet == null) return;
                 foreach (Worksheet s in app.ActiveWorkbook.Sheets) sheets.Items.Add(s.Name);
                 sheets.SelectedIndex = sheet.Index - 1;

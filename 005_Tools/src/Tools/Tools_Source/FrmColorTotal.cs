@@ -104,7 +104,7 @@ namespace Tools
         // 列标题，空标题用首个单元格地址
         internal static string ColumnTitle(Range rng, int column)
         {
-            string title = Convert.ToString(rng.Cells[1, column].Value);
+            string title = Convert.ToString((object)rng.Cells[1, column].Value);
             return title.Length > 0 ? title : rng.Cells[1, column].get_Address(false, false);
         }
 
