@@ -129,8 +129,8 @@ namespace Tests
             excel.DisplayHeadings = false;
             excel.DisplayPageBreaks = true;
             excel.DisplayStatusBar = false;
-            Assert.False(app.ActiveWindow.DisplayGridlines || app.ActiveWindow.DisplayHeadings || app.DisplayScrollBars);
-            Assert.True(excel.DisplayPageBreaks && excel.DisplayWorkbookTabs && !excel.DisplayGridlines);
+            Assert.False(app.ActiveWindow.DisplayGridlines || app.ActiveWindow.DisplayHeadings || app.DisplayStatusBar);
+            Assert.True(app.DisplayScrollBars && excel.DisplayPageBreaks && excel.DisplayWorkbookTabs && !excel.DisplayGridlines);
 
             app.ThisWorkbook.Sheets.Add(After: app.Sheet());
             app.ThisWorkbook.Names.Add("数据", app.At("A1:B2"));
@@ -272,9 +272,17 @@ namespace Tests
 
             var panel = new Panel { BackColor = System.Drawing.Color.FromArgb(10, 20, 30) };
             Assert.NotEqual(IntPtr.Zero, panel.Handle);
+            Thread ui = Thread.CurrentThread;
+            bool offThread = false;
+            panel.BackColorChanged += (s, e) => offThread |= Thread.CurrentThread != ui;
             new ClsColorChange().ColorChange(panel, System.Drawing.Color.FromArgb(40, 20, 0));
-            for (int i = 0; i < 300 && panel.BackColor.ToArgb() != System.Drawing.Color.FromArgb(40, 20, 0).ToArgb(); i++) Thread.Sleep(10);
+            for (int i = 0; i < 300 && panel.BackColor.ToArgb() != System.Drawing.Color.FromArgb(40, 20, 0).ToArgb(); i++)
+            {
+                System.Windows.Forms.Application.DoEvents();
+                Thread.Sleep(10);
+            }
             Assert.Equal(System.Drawing.Color.FromArgb(40, 20, 0).ToArgb(), panel.BackColor.ToArgb());
+            Assert.False(offThread);
         }
 
         [Fact]

@@ -217,7 +217,7 @@ namespace Tests
             new ClsTextToLink(app).TextToLink();
             string Link(int row) => app.Sheet().Cells[row, 1].Hyperlinks.Count == 0 ? null
                 : app.Sheet().Cells[row, 1].Hyperlinks[1].Address + "#" + app.Sheet().Cells[row, 1].Hyperlinks[1].SubAddress;
-            Assert.Equal(new[] { "#汇总", docs + "#", "readme.txt#", other + "#", "http://www.example.com/a?b=1#", "www.example.com#",
+            Assert.Equal(new[] { "#'汇总'!A1", docs + "#", "readme.txt#", other + "#", "http://www.example.com/a?b=1#", "www.example.com#",
                 "MAILTO:someone@example.com#", "http://192.168.1.1#", null, null, null }, Enumerable.Range(1, texts.Length).Select(Link));
         }
 
@@ -227,26 +227,27 @@ namespace Tests
             var app = Book.New();
             app.ActiveWindow.DisplayHeadings = false;
             app.DisplayFormulaBar = false;
+            app.DisplayStatusBar = false;
             app.Sheet().DisplayPageBreaks = true;
             string[] boxes = { "chkBackground", "chkHeadings", "chkSheetTabs", "chkFormulaBar", "chkStatusBar", "chkPageBreaks",
                 "chkVerticalScrollBar", "chkHorizontalScrollBar", "chkOpenDate", "chkSaveDate" };
             string State(Form f) => string.Concat(boxes.Select(b => Ui.Find<CheckBox>(f, b).Checked ? "1" : "0"));
             string Window() => string.Concat(new[] { app.ActiveWindow.DisplayGridlines, app.ActiveWindow.DisplayHeadings, app.ActiveWindow.DisplayWorkbookTabs,
-                app.DisplayFormulaBar, app.DisplayScrollBars, app.Sheet().DisplayPageBreaks, app.ActiveWindow.DisplayVerticalScrollBar,
+                app.DisplayFormulaBar, app.DisplayStatusBar, app.Sheet().DisplayPageBreaks, app.ActiveWindow.DisplayVerticalScrollBar,
                 app.ActiveWindow.DisplayHorizontalScrollBar, app.ActiveWindow.DisplayFormulas, app.ActiveWindow.DisplayZeros }.Select(b => b ? "1" : "0"));
-            Assert.Equal("1010111101", Window());
+            Assert.Equal("1010011101", Window());
             foreach (string button in new[] { "btnCancel", "btnOk" })
             {
                 Ui.Run(() => new ClsWinWrap(app.Hwnd).ShowDialog(new FrmExcelDisplaySetting(app)), f =>
                 {
-                    Assert.Equal("1010111101", State(f));
+                    Assert.Equal("1010011101", State(f));
                     int painted = 0;
                     Ui.Find<PictureBox>(f, "picPreview").Paint += (s, e) => painted++;
                     foreach (string b in new[] { "chkBackground", "chkHeadings", "chkOpenDate", "chkSaveDate" }) Ui.Find<CheckBox>(f, b).Checked ^= true;
                     Assert.Equal(4, painted);
                     Ui.Click(f, button);
                 });
-                Assert.Equal(button == "btnOk" ? "0110111110" : "1010111101", Window());
+                Assert.Equal(button == "btnOk" ? "0110011110" : "1010011101", Window());
             }
         }
 
@@ -277,6 +278,23 @@ namespace Tests
 
         [Fact]
         public void InsertDateWritesTheCalendarDateInTheChosenFormatAndRemembers()
+        {
+            // West of universal time, where a calendar date taken as universal would fall on the day before.
+            string zone = Environment.GetEnvironmentVariable("TZ");
+            Environment.SetEnvironmentVariable("TZ", "America/New_York");
+            TimeZoneInfo.ClearCachedData();
+            try
+            {
+                InsertDate();
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("TZ", zone);
+                TimeZoneInfo.ClearCachedData();
+            }
+        }
+
+        private static void InsertDate()
         {
             var app = Book.New();
             app.At("A1:B2").Select();

@@ -26,6 +26,7 @@ namespace Microsoft.Office.Interop.Excel
     public interface Application : _Application
     {
         bool Visible { get; set; }
+        bool DisplayStatusBar { get; set; }
         Workbook ThisWorkbook { get; }
         Range ActiveCell { get; }
         WorksheetFunction WorksheetFunction { get; }
@@ -264,7 +265,7 @@ namespace Microsoft.Office.Interop.Excel
 
     public interface WorksheetFunction
     {
-        string Text(object Arg1, object Arg2);
+        string Text(object Arg1, string Arg2);
     }
 
     public interface Rectangle { }

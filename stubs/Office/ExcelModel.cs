@@ -38,6 +38,7 @@ namespace Microsoft.Office.Interop.Excel
         public bool DisplayAlerts { get; set; } = true;
         public bool DisplayFormulaBar { get; set; } = true;
         public bool DisplayScrollBars { get; set; } = true;
+        public bool DisplayStatusBar { get; set; } = true;
         public bool ScreenUpdating { get; set; } = true;
         public XlCutCopyMode CutCopyMode { get; set; }
         public int DataEntryMode { get; set; } = -4146;
@@ -993,7 +994,7 @@ namespace Microsoft.Office.Interop.Excel
         {
             var anchor = (RangeClass)Anchor;
             string sub = Util.Missing(SubAddress) ? "" : Convert.ToString(SubAddress);
-            var link = new HyperlinkClass(anchor, Address ?? "", sub.StartsWith("#") ? sub.Substring(1) : sub);
+            var link = new HyperlinkClass(anchor, Address ?? "", sub);
             Cell cell = anchor.sheet.Cell(anchor.Row, anchor.Column);
             cell.Link = link;
             if (!Util.Missing(TextToDisplay)) cell.Set(Convert.ToString(TextToDisplay));
@@ -1064,7 +1065,12 @@ namespace Microsoft.Office.Interop.Excel
         }
 
         public int Count => list.Count;
-        public IEnumerator GetEnumerator() => list.ToList().GetEnumerator();
+
+        // Excel enumerates the live collection by position: a shape deleted meanwhile moves the later ones up.
+        public IEnumerator GetEnumerator()
+        {
+            for (int i = 0; i < list.Count; i++) yield return list[i];
+        }
 
         internal ShapeClass Add(MsoShapeType type, MsoAutoShapeType autoType, float left, float top, float width, float height,
             XlFormControl formType = (XlFormControl)(-1), string progId = "")
@@ -1181,7 +1187,7 @@ namespace Microsoft.Office.Interop.Excel
 
     public class WorksheetFunctionClass : WorksheetFunction
     {
-        public string Text(object Arg1, object Arg2) => ExcelFormat.Format(Arg1, Convert.ToString(Arg2));
+        public string Text(object Arg1, string Arg2) => ExcelFormat.Format(Arg1, Arg2);
     }
 
     // Addresses, references and formulas in A1 and R1C1 notation.

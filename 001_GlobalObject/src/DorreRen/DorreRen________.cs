@@ -211,7 +211,7 @@ namespace DorreRen
                     {
                         oldB += dirB;
                     }
-                    ctr.BackColor = System.Drawing.Color.FromArgb(oldR, oldG, oldB);
+                    ctr.Invoke(new Action(() => ctr.BackColor = System.Drawing.Color.FromArgb(oldR, oldG, oldB)));
                     Thread.Sleep(10);
                 }
             });

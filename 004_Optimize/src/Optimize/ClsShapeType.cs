@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 
 using Excel = Microsoft.Office.Interop.Excel;
 
@@ -19,7 +20,7 @@ namespace Optimize
         {
             try
             {
-                foreach (Excel.Shape shape in sht.Shapes)
+                foreach (Excel.Shape shape in sht.Shapes.Cast<Excel.Shape>().ToList())
                 {
                     if (this.IsSelfType(shape))
                     {

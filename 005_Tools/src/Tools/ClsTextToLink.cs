@@ -225,7 +225,7 @@ namespace Tools
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void CreateLocalSheetLink(Microsoft.Office.Interop.Excel.Range range, string content)
         {
-            range.Hyperlinks.Add(range, "", "#" + content + "", System.Reflection.Missing.Value, System.Reflection.Missing.Value);
+            range.Hyperlinks.Add(range, "", "'" + content + "'!A1", System.Reflection.Missing.Value, System.Reflection.Missing.Value);
         }
 
         /// <summary>

@@ -121,7 +121,7 @@ namespace Tools
         {
             try
             {
-                this.lblPreview.Text = application.WorksheetFunction.Text(this.monthCalendar1.SelectionStart.ToLocalTime(), this.GetFormatString());
+                this.lblPreview.Text = application.WorksheetFunction.Text(this.monthCalendar1.SelectionStart.Date, this.GetFormatString());
             }
             catch
             {

@@ -34,7 +34,7 @@ namespace Tools
 
         private void lstFormat_SelectedIndexChanged(object sender, EventArgs e)
         {
-            this.lblPreview.Text = application.WorksheetFunction.Text(DateTime.Now, this.lstFormat.SelectedItem);
+            this.lblPreview.Text = application.WorksheetFunction.Text(DateTime.Now, (string)this.lstFormat.SelectedItem);
         }
 
         private void btnOK_Click(object sender, EventArgs e)

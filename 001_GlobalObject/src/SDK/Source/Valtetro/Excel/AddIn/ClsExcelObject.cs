@@ -368,14 +368,14 @@ namespace DorreRen
 #endif
             get
             {
-                return App.DisplayScrollBars;
+                return App.DisplayStatusBar;
             }
 #if !DEBUG
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 #endif
             set
             {
-                App.DisplayScrollBars = value;
+                App.DisplayStatusBar = value;
             }
         }
 
