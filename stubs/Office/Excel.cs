@@ -1,7 +1,7 @@
 // Stand-in for Excel's object model (Microsoft.Office.Interop.Excel): the interfaces and enums that
 // the add-in calls, with only the members it uses. Excel itself can't run here; ExcelModel.cs keeps
 // the workbooks in memory behind these names. _Application and _Worksheet are the project's own
-// embedded copies (001_GlobalObject/src/GOAddin), compiled here as the base interfaces.
+// embedded copies (GlobalObject/src/GOAddin), compiled here as the base interfaces.
 using System.Collections;
 using System.Runtime.InteropServices;
 
