@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
-using PGgKYX4lBXWXIN1XQX;
 
 namespace Optimize
 {
@@ -251,7 +250,7 @@ namespace Optimize
         {
             if (IsIncludeFormula)
             {
-                System.Windows.Forms.DialogResult result = System.Windows.Forms.MessageBox.Show(F0nwsLrQe3C82geSDY.EmWCKg4M3U(11416), F0nwsLrQe3C82geSDY.EmWCKg4M3U(11476), System.Windows.Forms.MessageBoxButtons.YesNo);
+                System.Windows.Forms.DialogResult result = System.Windows.Forms.MessageBox.Show(StringTable.Get(11416), StringTable.Get(11476), System.Windows.Forms.MessageBoxButtons.YesNo);
                 if (result == System.Windows.Forms.DialogResult.No)
                     return;
             }
@@ -315,16 +314,16 @@ namespace Optimize
             // 
             groupBox2.Controls.Add((System.Windows.Forms.Control)txtByText);
             groupBox2.Location = new System.Drawing.Point(12, 105);
-            groupBox2.Name = F0nwsLrQe3C82geSDY.EmWCKg4M3U(11058);
+            groupBox2.Name = StringTable.Get(11058);
             groupBox2.Size = new System.Drawing.Size(200, 62);
             groupBox2.TabIndex = 1;
             groupBox2.TabStop = false;
-            groupBox2.Text = F0nwsLrQe3C82geSDY.EmWCKg4M3U(11490);
+            groupBox2.Text = StringTable.Get(11490);
             // 
             // txtByText
             // 
             txtByText.Location = new System.Drawing.Point(7, 24);
-            txtByText.Name = F0nwsLrQe3C82geSDY.EmWCKg4M3U(11134);
+            txtByText.Name = StringTable.Get(11134);
             txtByText.Size = new System.Drawing.Size(187, 21);
             txtByText.TabIndex = 0;
             txtByText.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
@@ -334,18 +333,18 @@ namespace Optimize
             // 
             groupBox4.Controls.Add((System.Windows.Forms.Control)textBox1);
             groupBox4.Location = new System.Drawing.Point(220, 12);
-            groupBox4.Name = F0nwsLrQe3C82geSDY.EmWCKg4M3U(6426);
+            groupBox4.Name = StringTable.Get(6426);
             groupBox4.Size = new System.Drawing.Size(223, 306);
             groupBox4.TabIndex = 3;
             groupBox4.TabStop = false;
-            groupBox4.Text = F0nwsLrQe3C82geSDY.EmWCKg4M3U(10864);
+            groupBox4.Text = StringTable.Get(10864);
             // 
             // textBox1
             // 
             textBox1.BackColor = System.Drawing.Color.White;
             textBox1.Location = new System.Drawing.Point(7, 24);
             textBox1.Multiline = true;
-            textBox1.Name = F0nwsLrQe3C82geSDY.EmWCKg4M3U(10884);
+            textBox1.Name = StringTable.Get(10884);
             textBox1.ReadOnly = true;
             textBox1.Size = new System.Drawing.Size(210, 270);
             textBox1.TabIndex = 0;
@@ -354,20 +353,20 @@ namespace Optimize
             // btnCancel
             // 
             btnCancel.Location = new System.Drawing.Point(362, 327);
-            btnCancel.Name = F0nwsLrQe3C82geSDY.EmWCKg4M3U(6188);
+            btnCancel.Name = StringTable.Get(6188);
             btnCancel.Size = new System.Drawing.Size(75, 26);
             btnCancel.TabIndex = 6;
-            btnCancel.Text = F0nwsLrQe3C82geSDY.EmWCKg4M3U(6210);
+            btnCancel.Text = StringTable.Get(6210);
             btnCancel.UseVisualStyleBackColor = true;
             btnCancel.Click += new System.EventHandler(btnCancel_Click);
             // 
             // btnOK
             // 
             btnOK.Location = new System.Drawing.Point(281, 327);
-            btnOK.Name = F0nwsLrQe3C82geSDY.EmWCKg4M3U(6166);
+            btnOK.Name = StringTable.Get(6166);
             btnOK.Size = new System.Drawing.Size(75, 26);
             btnOK.TabIndex = 5;
-            btnOK.Text = F0nwsLrQe3C82geSDY.EmWCKg4M3U(6180);
+            btnOK.Text = StringTable.Get(6180);
             btnOK.UseVisualStyleBackColor = true;
             btnOK.Click += new System.EventHandler(btnOK_Click);
             // 
@@ -381,11 +380,11 @@ namespace Optimize
             groupBox1.Controls.Add((System.Windows.Forms.Control)rbFront);
             groupBox1.Enabled = false;
             groupBox1.Location = new System.Drawing.Point(12, 174);
-            groupBox1.Name = F0nwsLrQe3C82geSDY.EmWCKg4M3U(11092);
+            groupBox1.Name = StringTable.Get(11092);
             groupBox1.Size = new System.Drawing.Size(200, 144);
             groupBox1.TabIndex = 7;
             groupBox1.TabStop = false;
-            groupBox1.Text = F0nwsLrQe3C82geSDY.EmWCKg4M3U(11514);
+            groupBox1.Text = StringTable.Get(11514);
             // 
             // numDeleteLength
             // 
@@ -395,7 +394,7 @@ namespace Optimize
 0,
 0,
 0});
-            numDeleteLength.Name = F0nwsLrQe3C82geSDY.EmWCKg4M3U(11538);
+            numDeleteLength.Name = StringTable.Get(11538);
             numDeleteLength.Size = new System.Drawing.Size(147, 21);
             numDeleteLength.TabIndex = 7;
             numDeleteLength.Value = new decimal(new int[]{
@@ -409,10 +408,10 @@ namespace Optimize
             // 
             label1.AutoSize = true;
             label1.Location = new System.Drawing.Point(6, 27);
-            label1.Name = F0nwsLrQe3C82geSDY.EmWCKg4M3U(11560);
+            label1.Name = StringTable.Get(11560);
             label1.Size = new System.Drawing.Size(29, 12);
             label1.TabIndex = 6;
-            label1.Text = F0nwsLrQe3C82geSDY.EmWCKg4M3U(11582);
+            label1.Text = StringTable.Get(11582);
             // 
             // numPosition
             // 
@@ -423,7 +422,7 @@ namespace Optimize
 0,
 0,
 0});
-            numPosition.Name = F0nwsLrQe3C82geSDY.EmWCKg4M3U(11370);
+            numPosition.Name = StringTable.Get(11370);
             numPosition.Size = new System.Drawing.Size(83, 21);
             numPosition.TabIndex = 5;
             numPosition.Value = new decimal(new int[]{
@@ -437,10 +436,10 @@ namespace Optimize
             // 
             rbPosition.AutoSize = true;
             rbPosition.Location = new System.Drawing.Point(7, 106);
-            rbPosition.Name = F0nwsLrQe3C82geSDY.EmWCKg4M3U(11218);
+            rbPosition.Name = StringTable.Get(11218);
             rbPosition.Size = new System.Drawing.Size(95, 16);
             rbPosition.TabIndex = 2;
-            rbPosition.Text = F0nwsLrQe3C82geSDY.EmWCKg4M3U(11590);
+            rbPosition.Text = StringTable.Get(11590);
             rbPosition.UseVisualStyleBackColor = true;
             rbPosition.CheckedChanged += new System.EventHandler(rbPosition_CheckedChanged);
             // 
@@ -448,10 +447,10 @@ namespace Optimize
             // 
             rbLast.AutoSize = true;
             rbLast.Location = new System.Drawing.Point(7, 83);
-            rbLast.Name = F0nwsLrQe3C82geSDY.EmWCKg4M3U(11186);
+            rbLast.Name = StringTable.Get(11186);
             rbLast.Size = new System.Drawing.Size(83, 16);
             rbLast.TabIndex = 1;
-            rbLast.Text = F0nwsLrQe3C82geSDY.EmWCKg4M3U(11606);
+            rbLast.Text = StringTable.Get(11606);
             rbLast.UseVisualStyleBackColor = true;
             rbLast.CheckedChanged += new System.EventHandler(rbLast_CheckedChanged);
             // 
@@ -460,11 +459,11 @@ namespace Optimize
             rbFront.AutoSize = true;
             rbFront.Checked = true;
             rbFront.Location = new System.Drawing.Point(7, 60);
-            rbFront.Name = F0nwsLrQe3C82geSDY.EmWCKg4M3U(11152);
+            rbFront.Name = StringTable.Get(11152);
             rbFront.Size = new System.Drawing.Size(83, 16);
             rbFront.TabIndex = 0;
             rbFront.TabStop = true;
-            rbFront.Text = F0nwsLrQe3C82geSDY.EmWCKg4M3U(11620);
+            rbFront.Text = StringTable.Get(11620);
             rbFront.UseVisualStyleBackColor = true;
             rbFront.CheckedChanged += new System.EventHandler(rbFront_CheckedChanged);
             // 
@@ -472,10 +471,10 @@ namespace Optimize
             // 
             cbIsIncludeFormula.AutoSize = true;
             cbIsIncludeFormula.Location = new System.Drawing.Point(12, 333);
-            cbIsIncludeFormula.Name = F0nwsLrQe3C82geSDY.EmWCKg4M3U(11320);
+            cbIsIncludeFormula.Name = StringTable.Get(11320);
             cbIsIncludeFormula.Size = new System.Drawing.Size(156, 16);
             cbIsIncludeFormula.TabIndex = 4;
-            cbIsIncludeFormula.Text = F0nwsLrQe3C82geSDY.EmWCKg4M3U(11634);
+            cbIsIncludeFormula.Text = StringTable.Get(11634);
             cbIsIncludeFormula.UseVisualStyleBackColor = true;
             cbIsIncludeFormula.CheckedChanged += new System.EventHandler(cbIsIncludeFormula_CheckedChanged);
             // 
@@ -484,20 +483,20 @@ namespace Optimize
             groupBox3.Controls.Add((System.Windows.Forms.Control)rbDeletePosition);
             groupBox3.Controls.Add((System.Windows.Forms.Control)rbIsByText);
             groupBox3.Location = new System.Drawing.Point(12, 12);
-            groupBox3.Name = F0nwsLrQe3C82geSDY.EmWCKg4M3U(6044);
+            groupBox3.Name = StringTable.Get(6044);
             groupBox3.Size = new System.Drawing.Size(200, 87);
             groupBox3.TabIndex = 8;
             groupBox3.TabStop = false;
-            groupBox3.Text = F0nwsLrQe3C82geSDY.EmWCKg4M3U(11660);
+            groupBox3.Text = StringTable.Get(11660);
             // 
             // rbDeletePosition
             // 
             rbDeletePosition.AutoSize = true;
             rbDeletePosition.Location = new System.Drawing.Point(8, 49);
-            rbDeletePosition.Name = F0nwsLrQe3C82geSDY.EmWCKg4M3U(11672);
+            rbDeletePosition.Name = StringTable.Get(11672);
             rbDeletePosition.Size = new System.Drawing.Size(137, 16);
             rbDeletePosition.TabIndex = 1;
-            rbDeletePosition.Text = F0nwsLrQe3C82geSDY.EmWCKg4M3U(11514);
+            rbDeletePosition.Text = StringTable.Get(11514);
             rbDeletePosition.UseVisualStyleBackColor = true;
             rbDeletePosition.CheckedChanged += new System.EventHandler(rbDeletePosition_CheckedChanged);
             // 
@@ -506,11 +505,11 @@ namespace Optimize
             rbIsByText.AutoSize = true;
             rbIsByText.Checked = true;
             rbIsByText.Location = new System.Drawing.Point(8, 27);
-            rbIsByText.Name = F0nwsLrQe3C82geSDY.EmWCKg4M3U(11708);
+            rbIsByText.Name = StringTable.Get(11708);
             rbIsByText.Size = new System.Drawing.Size(137, 16);
             rbIsByText.TabIndex = 0;
             rbIsByText.TabStop = true;
-            rbIsByText.Text = F0nwsLrQe3C82geSDY.EmWCKg4M3U(11490);
+            rbIsByText.Text = StringTable.Get(11490);
             rbIsByText.UseVisualStyleBackColor = true;
             rbIsByText.CheckedChanged += new System.EventHandler(rbIsByText_CheckedChanged);
             // 
@@ -529,9 +528,9 @@ namespace Optimize
             FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             MaximizeBox = false;
             MinimizeBox = false;
-            this.Name = F0nwsLrQe3C82geSDY.EmWCKg4M3U(11736);
+            this.Name = StringTable.Get(11736);
             StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-            this.Text = F0nwsLrQe3C82geSDY.EmWCKg4M3U(11476);
+            this.Text = StringTable.Get(11476);
             this.Load += new System.EventHandler(FrmTextDel_Load);
             groupBox2.ResumeLayout(false);
             groupBox2.PerformLayout();

@@ -5,7 +5,7 @@ namespace DorreRen
     using System.IO;
     using System.Runtime.CompilerServices;
     using System.Threading;
-    using ymuFteudswDQkk6lwo;
+    using GlobalObject;
 
     public partial class ClsUndoXlam
     {
@@ -34,7 +34,7 @@ namespace DorreRen
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return Path.Combine(ClsGetThisAddinInfo.Path, J65G0BFaBylGVs23bj.IsShbuSn7m(98));
+                return Path.Combine(ClsGetThisAddinInfo.Path, StringTable.Get(98));
             }
         }
 
@@ -250,7 +250,7 @@ namespace DorreRen
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return Path.Combine(this.ReportPath, J65G0BFaBylGVs23bj.IsShbuSn7m(426));
+                return Path.Combine(this.ReportPath, StringTable.Get(426));
             }
         }
 
@@ -297,7 +297,7 @@ namespace DorreRen
             {
                 Directory.CreateDirectory(this.DirectoryName);
             }
-            this.name = J65G0BFaBylGVs23bj.IsShbuSn7m(452) + DateTime.Now.ToString(J65G0BFaBylGVs23bj.IsShbuSn7m(476)) + J65G0BFaBylGVs23bj.IsShbuSn7m(508);
+            this.name = StringTable.Get(452) + DateTime.Now.ToString(StringTable.Get(476)) + StringTable.Get(508);
             if (File.Exists(this.FullName))
             {
                 File.Delete(this.FullName);

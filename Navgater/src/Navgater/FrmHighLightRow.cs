@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using GlobalObject;
 using DorreRen;
-using Resources2;
 using Excel = Microsoft.Office.Interop.Excel;
 
 namespace Navgater

@@ -7,7 +7,6 @@ namespace GlobalObject.Properties
     using System.Globalization;
     using System.Resources;
     using System.Runtime.CompilerServices;
-    using ymuFteudswDQkk6lwo;
 
     /// <summary>
     ///   一个强类型的资源类，用于查找本地化的字符串等。
@@ -68,7 +67,7 @@ namespace GlobalObject.Properties
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                object obj2 = ResourceManager.GetObject(J65G0BFaBylGVs23bj.IsShbuSn7m(520), resourceCulture);
+                object obj2 = ResourceManager.GetObject(StringTable.Get(520), resourceCulture);
                 return (Bitmap)obj2;
             }
         }
@@ -78,7 +77,7 @@ namespace GlobalObject.Properties
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                object obj2 = ResourceManager.GetObject(J65G0BFaBylGVs23bj.IsShbuSn7m(532), resourceCulture);
+                object obj2 = ResourceManager.GetObject(StringTable.Get(532), resourceCulture);
                 return (Bitmap)obj2;
             }
         }
@@ -88,7 +87,7 @@ namespace GlobalObject.Properties
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                object obj2 = ResourceManager.GetObject(J65G0BFaBylGVs23bj.IsShbuSn7m(550), resourceCulture);
+                object obj2 = ResourceManager.GetObject(StringTable.Get(550), resourceCulture);
                 return (Bitmap)obj2;
             }
         }

@@ -1,4 +1,4 @@
-namespace Resources2
+namespace Navgater
 {
     using System.Collections.Generic;
 

@@ -1,4 +1,4 @@
-namespace PGgKYX4lBXWXIN1XQX
+namespace Optimize
 {
     using System.Collections.Generic;
     using System.Runtime.CompilerServices;
@@ -6,7 +6,7 @@ namespace PGgKYX4lBXWXIN1XQX
     /// <summary>
     /// 字符串表：混淆版本按偏移量从字符串块读取字面量，此处按偏移量直接给出。
     /// </summary>
-    internal class F0nwsLrQe3C82geSDY
+    internal class StringTable
     {
         private static readonly Dictionary<int, string> strings = new Dictionary<int, string>
         {
@@ -55,7 +55,7 @@ namespace PGgKYX4lBXWXIN1XQX
         };
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static string EmWCKg4M3U(int offset)
+        internal static string Get(int offset)
         {
             return strings[offset];
         }

@@ -1,4 +1,4 @@
-namespace ymuFteudswDQkk6lwo
+namespace GlobalObject
 {
     using System.Collections.Generic;
     using System.Runtime.CompilerServices;
@@ -6,7 +6,7 @@ namespace ymuFteudswDQkk6lwo
     /// <summary>
     /// 字符串表：混淆版本按偏移量从字符串块读取字面量，此处按偏移量直接给出。
     /// </summary>
-    internal class J65G0BFaBylGVs23bj
+    internal class StringTable
     {
         private static readonly Dictionary<int, string> strings = new Dictionary<int, string>
         {
@@ -21,7 +21,7 @@ namespace ymuFteudswDQkk6lwo
         };
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static string IsShbuSn7m(int offset)
+        internal static string Get(int offset)
         {
             return strings[offset];
         }
