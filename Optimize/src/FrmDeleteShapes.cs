@@ -54,7 +54,6 @@ namespace Optimize
   [MethodImpl(MethodImplOptions.NoInlining)]
   public FrmDeleteShapes(Microsoft.Office.Interop.Excel.Application application)
   {
-    jbf3b15mhHdGfIWB8C.meRX53iD9jdxwGDeqS.BTiCmHZzIClVb();
     this.excelApp = application;
     this.InitializeComponent();
   }
