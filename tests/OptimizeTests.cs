@@ -37,7 +37,7 @@ namespace Tests
             string score = null, rating = null;
             var seen = Ui.Run(() => new ClsWinWrap(app.Hwnd).ShowDialog(new FrmAnalysisTabel(app)), form =>
             {
-                Ui.Click(form, "cleanEmptyRowsButton");
+                Ui.Click(form, "startButton");
                 found = Labels(form, "detailsLabel", 6);
                 score = Ui.Find<System.Windows.Forms.Label>(form, "finalScoreLabel").Text;
                 rating = Ui.Find<System.Windows.Forms.Label>(form, "completeLabel").Text;
@@ -59,7 +59,7 @@ namespace Tests
             var clean = Book.New(Row("名称", "数量"), Row("a b", 1));
             Ui.Run(() => new ClsWinWrap(clean.Hwnd).ShowDialog(new FrmAnalysisTabel(clean)), form =>
             {
-                Ui.Click(form, "cleanEmptyRowsButton");
+                Ui.Click(form, "startButton");
                 found = Labels(form, "detailsLabel", 6);
                 score = Ui.Find<System.Windows.Forms.Label>(form, "finalScoreLabel").Text;
                 rating = Ui.Find<System.Windows.Forms.Label>(form, "completeLabel").Text;
@@ -337,7 +337,7 @@ namespace Tests
 
             Ui.Run(new ClsOptimize(app).TurnColor, f =>
             {
-                Assert.NotNull(Ui.Find<Button>(f, "hth2fq").Image);
+                Assert.NotNull(Ui.Find<Button>(f, "btnFirstColor").Image);
                 Set<CheckBox>(f, "画竖格子线", c => c.Checked = false);
                 Ui.Click(f, "确定");
             });

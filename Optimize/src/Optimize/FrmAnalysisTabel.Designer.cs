@@ -225,12 +225,12 @@ public partial class FrmAnalysisTabel : Form
 		this.resultPanel5.SuspendLayout();
 		base.SuspendLayout();
 		this.startButton.Location = new System.Drawing.Point(26, 23);
-		this.startButton.Name = "cleanEmptyRowsButton";
+		this.startButton.Name = "startButton";
 		this.startButton.Size = new System.Drawing.Size(126, 43);
 		this.startButton.TabIndex = 0;
 		this.startButton.Text = "0000010 Start 0000002";
 		this.startButton.UseVisualStyleBackColor = true;
-		this.startButton.Click += new System.EventHandler(tAqhCQ53dq);
+		this.startButton.Click += new System.EventHandler(StartAnalysisClick);
 		this.scoreLabel.BackColor = System.Drawing.Color.Transparent;
 		this.scoreLabel.Font = new System.Drawing.Font("Microsoft Sans Serif", 45f);
 		this.scoreLabel.ForeColor = System.Drawing.Color.White;
@@ -245,7 +245,7 @@ public partial class FrmAnalysisTabel : Form
 		this.scoreUnitLabel.Font = new System.Drawing.Font("Microsoft Sans Serif", 9f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 134);
 		this.scoreUnitLabel.ForeColor = System.Drawing.Color.White;
 		this.scoreUnitLabel.Location = new System.Drawing.Point(413, 60);
-		this.scoreUnitLabel.Name = "scoreLbael";
+		this.scoreUnitLabel.Name = "scoreUnitLabel";
 		this.scoreUnitLabel.Size = new System.Drawing.Size(20, 17);
 		this.scoreUnitLabel.TabIndex = 3;
 		this.scoreUnitLabel.Text = "\t0000003";
@@ -280,7 +280,7 @@ public partial class FrmAnalysisTabel : Form
 		this.colorLabel6.BackColor = System.Drawing.Color.SaddleBrown;
 		this.colorLabel6.Dock = System.Windows.Forms.DockStyle.Left;
 		this.colorLabel6.Location = new System.Drawing.Point(0, 0);
-		this.colorLabel6.Name = "colorLabel";
+		this.colorLabel6.Name = "colorLabel6";
 		this.colorLabel6.Size = new System.Drawing.Size(16, 66);
 		this.colorLabel6.TabIndex = 3;
 		this.detailsLabel6.AutoSize = true;
@@ -295,7 +295,7 @@ public partial class FrmAnalysisTabel : Form
 		this.solveButton6.TabIndex = 0;
 		this.solveButton6.Text = "0000017Delete";
 		this.solveButton6.UseVisualStyleBackColor = true;
-		this.solveButton6.Click += new System.EventHandler(kpVh9lnjHt);
+		this.solveButton6.Click += new System.EventHandler(DeleteShapesClick);
 		this.resultPanel1.BackColor = System.Drawing.Color.White;
 		this.resultPanel1.Controls.Add(this.colorLabel1);
 		this.resultPanel1.Controls.Add(this.detailsLabel1);

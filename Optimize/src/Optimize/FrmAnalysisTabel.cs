@@ -8,7 +8,7 @@ namespace Optimize;
 public partial class FrmAnalysisTabel
 {
 	[MethodImpl(MethodImplOptions.NoInlining)]
-	private void tAqhCQ53dq(object sender, EventArgs e)
+	private void StartAnalysisClick(object sender, EventArgs e)
 	{
 		startButton.Enabled = false;
 		ClsOptimize optimize = new ClsOptimize(excelApplication);
@@ -37,7 +37,7 @@ public partial class FrmAnalysisTabel
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
-	private void kpVh9lnjHt(object sender, EventArgs e)
+	private void DeleteShapesClick(object sender, EventArgs e)
 	{
 		new ClsAllShapes().DeleteShapes(excelApplication.ActiveSheet);
 		detailsLabel6.Text = "对象已全部删除";

@@ -28,7 +28,7 @@ namespace Optimize.Properties
         ///   取色按钮的图片。
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static Bitmap lUhbBJ544()
+        internal static Bitmap LoadColorPicker()
         {
             return (Bitmap)ResourceManager.GetObject("ColorPicker");
         }
