@@ -101,7 +101,7 @@ namespace Tests
             {
                 Ui.Click(f, "btnGetDataRange");
                 Ui.Find<CheckBox>(f, "cbShowAll").Checked = true;
-                Ui.Click(f, "button1");
+                Ui.Click(f, "btnActivate");
             }, Ui.Press("btnOK"), Ui.Press("Yes"));
             Assert.Equal(new[] { "设置", "数据源设定", "是否需要对此工作簿进行快速录入" }, seen);
             Assert.Equal("Book1|Sheet1!$A$1:$A$4|True", string.Join("|", new ClsQuickInputConfig(ClsGetThisAddinInfo.PublicPath).GetItems().Single()
@@ -119,7 +119,7 @@ namespace Tests
             Ui.Run(() => new ClsWinWrap(app.Hwnd).ShowDialog(new FrmQuickInputConfig(app)), f =>
             {
                 Ui.Click(f, "btnGetDataRange");
-                Ui.Click(f, "button1");
+                Ui.Click(f, "btnActivate");
             }, Ui.Press("btnOK"), Ui.Press("Yes"));
             Assert.Equal(new[] { "北京", "广州" }, list.Items.Cast<object>());
             tool.Close();
@@ -263,12 +263,12 @@ namespace Tests
             new ClsColorTotal(app).ColorTotal();
             Assert.Single(System.Windows.Forms.Application.OpenForms.OfType<FrmColorTotal>());
             Assert.Equal("请选择统计区域、颜色和统计列。", Ui.Run(() => Ui.Click(form, "btn_OK")).Single());
-            Pick(app, form, "btnMezbarOpen", "A1:D5");
-            Assert.Equal("Sheet1|$A$1:$D$5", Ui.Find<ComboBox>(form, "cboSheet").SelectedItem + "|" + Ui.Find<TextBox>(form, "txtMezbar").Text);
+            Pick(app, form, "btnRangeOpen", "A1:D5");
+            Assert.Equal("Sheet1|$A$1:$D$5", Ui.Find<ComboBox>(form, "cboSheet").SelectedItem + "|" + Ui.Find<TextBox>(form, "txtRange").Text);
             var columns = Ui.Find<CheckedListBox>(form, "cblColumns");
             Assert.Equal(new[] { "名称", "数量", "金额", "D1" }, columns.Items.Cast<string>());
             Assert.Equal(new[] { "16777215", "65535", "255" }, Ui.Find<ComboBox>(form, "cboCode").Items.Cast<string>());
-            Pick(app, form, "btnHesabOpen", "E1");
+            Pick(app, form, "btnColorCellOpen", "E1");
             Assert.Equal("65535", Ui.Find<ComboBox>(form, "cboCode").SelectedItem);
             columns.SetItemChecked(0, false);
             Assert.Equal("数量：个数 3，合计 40\r\n金额：个数 2，合计 3.5\r\nD1：个数 1，合计 5\r\n", Ui.Run(() => Ui.Click(form, "btn_OK")).Single().Replace(Environment.NewLine, "\r\n"));

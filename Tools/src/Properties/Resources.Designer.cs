@@ -24,19 +24,19 @@ namespace Tools.Properties
             }
         }
 
-        internal static Bitmap _103Z3_2
+        internal static Bitmap DisplayPreview
         {
-            get { return (Bitmap)ResourceManager.GetObject("_103Z3_2", resourceCulture); }
+            get { return (Bitmap)ResourceManager.GetObject("DisplayPreview", resourceCulture); }
         }
 
-        internal static Bitmap _5
+        internal static Bitmap SelectRange
         {
-            get { return (Bitmap)ResourceManager.GetObject("_5", resourceCulture); }
+            get { return (Bitmap)ResourceManager.GetObject("SelectRange", resourceCulture); }
         }
 
-        internal static Bitmap dnlPwvZQqw
+        internal static Bitmap OpenRange
         {
-            get { return (Bitmap)ResourceManager.GetObject("dnlPwvZQqw", resourceCulture); }
+            get { return (Bitmap)ResourceManager.GetObject("OpenRange", resourceCulture); }
         }
     }
 }

@@ -33,22 +33,22 @@ namespace Tools
         {
             this.btn_OK = new System.Windows.Forms.Button();
             this.btn_Cancel = new System.Windows.Forms.Button();
-            this.btnMezbarOpen = new System.Windows.Forms.Button();
-            this.txtMezbar = new System.Windows.Forms.TextBox();
-            this.lblMezbar = new System.Windows.Forms.Label();
+            this.btnRangeOpen = new System.Windows.Forms.Button();
+            this.txtRange = new System.Windows.Forms.TextBox();
+            this.lblRange = new System.Windows.Forms.Label();
             this.lblSheetName = new System.Windows.Forms.Label();
             this.cboSheet = new System.Windows.Forms.ComboBox();
             this.cboCode = new System.Windows.Forms.ComboBox();
             this.lblCode = new System.Windows.Forms.Label();
-            this.btnHesabOpen = new System.Windows.Forms.Button();
-            this.txtHesab = new System.Windows.Forms.TextBox();
-            this.lblHesad = new System.Windows.Forms.Label();
+            this.btnColorCellOpen = new System.Windows.Forms.Button();
+            this.txtColorCell = new System.Windows.Forms.TextBox();
+            this.lblColorCell = new System.Windows.Forms.Label();
             this.cblColumns = new System.Windows.Forms.CheckedListBox();
-            this.grbMezbar = new System.Windows.Forms.GroupBox();
-            this.grbHesab = new System.Windows.Forms.GroupBox();
+            this.grbRange = new System.Windows.Forms.GroupBox();
+            this.grbSheet = new System.Windows.Forms.GroupBox();
             this.grbSelectColumns = new System.Windows.Forms.GroupBox();
-            this.grbMezbar.SuspendLayout();
-            this.grbHesab.SuspendLayout();
+            this.grbRange.SuspendLayout();
+            this.grbSheet.SuspendLayout();
             this.grbSelectColumns.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -72,33 +72,33 @@ namespace Tools
             this.btn_Cancel.UseVisualStyleBackColor = true;
             this.btn_Cancel.Click += new System.EventHandler(this.btn_Cancel_Click);
             // 
-            // btnMezbarOpen
+            // btnRangeOpen
             // 
-            this.btnMezbarOpen.Image = global::Tools.Properties.Resources.dnlPwvZQqw;
-            this.btnMezbarOpen.Location = new System.Drawing.Point(174, 25);
-            this.btnMezbarOpen.Name = "btnMezbarOpen";
-            this.btnMezbarOpen.Size = new System.Drawing.Size(28, 23);
-            this.btnMezbarOpen.TabIndex = 15;
-            this.btnMezbarOpen.UseVisualStyleBackColor = true;
-            this.btnMezbarOpen.Click += new System.EventHandler(this.btnMezbarOpen_Click);
+            this.btnRangeOpen.Image = global::Tools.Properties.Resources.OpenRange;
+            this.btnRangeOpen.Location = new System.Drawing.Point(174, 25);
+            this.btnRangeOpen.Name = "btnRangeOpen";
+            this.btnRangeOpen.Size = new System.Drawing.Size(28, 23);
+            this.btnRangeOpen.TabIndex = 15;
+            this.btnRangeOpen.UseVisualStyleBackColor = true;
+            this.btnRangeOpen.Click += new System.EventHandler(this.btnRangeOpen_Click);
             // 
-            // txtMezbar
+            // txtRange
             // 
-            this.txtMezbar.BackColor = System.Drawing.Color.White;
-            this.txtMezbar.Location = new System.Drawing.Point(52, 27);
-            this.txtMezbar.Name = "txtMezbar";
-            this.txtMezbar.ReadOnly = true;
-            this.txtMezbar.Size = new System.Drawing.Size(125, 21);
-            this.txtMezbar.TabIndex = 14;
+            this.txtRange.BackColor = System.Drawing.Color.White;
+            this.txtRange.Location = new System.Drawing.Point(52, 27);
+            this.txtRange.Name = "txtRange";
+            this.txtRange.ReadOnly = true;
+            this.txtRange.Size = new System.Drawing.Size(125, 21);
+            this.txtRange.TabIndex = 14;
             // 
-            // lblMezbar
+            // lblRange
             // 
-            this.lblMezbar.AutoSize = true;
-            this.lblMezbar.Location = new System.Drawing.Point(15, 31);
-            this.lblMezbar.Name = "lblMezbar";
-            this.lblMezbar.Size = new System.Drawing.Size(41, 12);
-            this.lblMezbar.TabIndex = 13;
-            this.lblMezbar.Text = "فایل : ";
+            this.lblRange.AutoSize = true;
+            this.lblRange.Location = new System.Drawing.Point(15, 31);
+            this.lblRange.Name = "lblRange";
+            this.lblRange.Size = new System.Drawing.Size(41, 12);
+            this.lblRange.TabIndex = 13;
+            this.lblRange.Text = "فایل : ";
             // 
             // lblSheetName
             // 
@@ -136,33 +136,33 @@ namespace Tools
             this.lblCode.TabIndex = 18;
             this.lblCode.Text = "ستون کد : ";
             // 
-            // btnHesabOpen
+            // btnColorCellOpen
             // 
-            this.btnHesabOpen.Image = global::Tools.Properties.Resources.dnlPwvZQqw;
-            this.btnHesabOpen.Location = new System.Drawing.Point(174, 52);
-            this.btnHesabOpen.Name = "btnHesabOpen";
-            this.btnHesabOpen.Size = new System.Drawing.Size(28, 23);
-            this.btnHesabOpen.TabIndex = 22;
-            this.btnHesabOpen.UseVisualStyleBackColor = true;
-            this.btnHesabOpen.Click += new System.EventHandler(this.btnHesabOpen_Click);
+            this.btnColorCellOpen.Image = global::Tools.Properties.Resources.OpenRange;
+            this.btnColorCellOpen.Location = new System.Drawing.Point(174, 52);
+            this.btnColorCellOpen.Name = "btnColorCellOpen";
+            this.btnColorCellOpen.Size = new System.Drawing.Size(28, 23);
+            this.btnColorCellOpen.TabIndex = 22;
+            this.btnColorCellOpen.UseVisualStyleBackColor = true;
+            this.btnColorCellOpen.Click += new System.EventHandler(this.btnColorCellOpen_Click);
             // 
-            // txtHesab
+            // txtColorCell
             // 
-            this.txtHesab.BackColor = System.Drawing.Color.White;
-            this.txtHesab.Location = new System.Drawing.Point(52, 54);
-            this.txtHesab.Name = "txtHesab";
-            this.txtHesab.ReadOnly = true;
-            this.txtHesab.Size = new System.Drawing.Size(125, 21);
-            this.txtHesab.TabIndex = 21;
+            this.txtColorCell.BackColor = System.Drawing.Color.White;
+            this.txtColorCell.Location = new System.Drawing.Point(52, 54);
+            this.txtColorCell.Name = "txtColorCell";
+            this.txtColorCell.ReadOnly = true;
+            this.txtColorCell.Size = new System.Drawing.Size(125, 21);
+            this.txtColorCell.TabIndex = 21;
             // 
-            // lblHesad
+            // lblColorCell
             // 
-            this.lblHesad.AutoSize = true;
-            this.lblHesad.Location = new System.Drawing.Point(15, 58);
-            this.lblHesad.Name = "lblHesad";
-            this.lblHesad.Size = new System.Drawing.Size(41, 12);
-            this.lblHesad.TabIndex = 20;
-            this.lblHesad.Text = "فایل : ";
+            this.lblColorCell.AutoSize = true;
+            this.lblColorCell.Location = new System.Drawing.Point(15, 58);
+            this.lblColorCell.Name = "lblColorCell";
+            this.lblColorCell.Size = new System.Drawing.Size(41, 12);
+            this.lblColorCell.TabIndex = 20;
+            this.lblColorCell.Text = "فایل : ";
             // 
             // cblColumns
             // 
@@ -172,33 +172,33 @@ namespace Tools
             this.cblColumns.Size = new System.Drawing.Size(157, 164);
             this.cblColumns.TabIndex = 23;
             // 
-            // grbMezbar
+            // grbRange
             // 
-            this.grbMezbar.Controls.Add(this.btnMezbarOpen);
-            this.grbMezbar.Controls.Add(this.txtMezbar);
-            this.grbMezbar.Controls.Add(this.lblMezbar);
-            this.grbMezbar.Controls.Add(this.btnHesabOpen);
-            this.grbMezbar.Controls.Add(this.txtHesab);
-            this.grbMezbar.Controls.Add(this.lblHesad);
-            this.grbMezbar.Location = new System.Drawing.Point(12, 12);
-            this.grbMezbar.Name = "grbMezbar";
-            this.grbMezbar.Size = new System.Drawing.Size(222, 100);
-            this.grbMezbar.TabIndex = 24;
-            this.grbMezbar.TabStop = false;
-            this.grbMezbar.Text = "حساب";
+            this.grbRange.Controls.Add(this.btnRangeOpen);
+            this.grbRange.Controls.Add(this.txtRange);
+            this.grbRange.Controls.Add(this.lblRange);
+            this.grbRange.Controls.Add(this.btnColorCellOpen);
+            this.grbRange.Controls.Add(this.txtColorCell);
+            this.grbRange.Controls.Add(this.lblColorCell);
+            this.grbRange.Location = new System.Drawing.Point(12, 12);
+            this.grbRange.Name = "grbRange";
+            this.grbRange.Size = new System.Drawing.Size(222, 100);
+            this.grbRange.TabIndex = 24;
+            this.grbRange.TabStop = false;
+            this.grbRange.Text = "حساب";
             // 
-            // grbHesab
+            // grbSheet
             // 
-            this.grbHesab.Controls.Add(this.cboSheet);
-            this.grbHesab.Controls.Add(this.cboCode);
-            this.grbHesab.Controls.Add(this.lblSheetName);
-            this.grbHesab.Controls.Add(this.lblCode);
-            this.grbHesab.Location = new System.Drawing.Point(12, 118);
-            this.grbHesab.Name = "grbHesab";
-            this.grbHesab.Size = new System.Drawing.Size(222, 100);
-            this.grbHesab.TabIndex = 25;
-            this.grbHesab.TabStop = false;
-            this.grbHesab.Text = "برگه";
+            this.grbSheet.Controls.Add(this.cboSheet);
+            this.grbSheet.Controls.Add(this.cboCode);
+            this.grbSheet.Controls.Add(this.lblSheetName);
+            this.grbSheet.Controls.Add(this.lblCode);
+            this.grbSheet.Location = new System.Drawing.Point(12, 118);
+            this.grbSheet.Name = "grbSheet";
+            this.grbSheet.Size = new System.Drawing.Size(222, 100);
+            this.grbSheet.TabIndex = 25;
+            this.grbSheet.TabStop = false;
+            this.grbSheet.Text = "برگه";
             // 
             // grbSelectColumns
             // 
@@ -210,28 +210,28 @@ namespace Tools
             this.grbSelectColumns.TabStop = false;
             this.grbSelectColumns.Text = "سرعنوان های قابل ثبت";
             // 
-            // frmMezbarCode
+            // FrmColorTotal
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(445, 268);
             this.Controls.Add(this.grbSelectColumns);
-            this.Controls.Add(this.grbHesab);
-            this.Controls.Add(this.grbMezbar);
+            this.Controls.Add(this.grbSheet);
+            this.Controls.Add(this.grbRange);
             this.Controls.Add(this.btn_Cancel);
             this.Controls.Add(this.btn_OK);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
-            this.Name = "frmMezbarCode";
+            this.Name = "FrmColorTotal";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "1.4";
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FrmColorTotal_FormClosing);
-            this.Load += new System.EventHandler(this.frmMezbarCode_Load);
-            this.grbMezbar.ResumeLayout(false);
-            this.grbMezbar.PerformLayout();
-            this.grbHesab.ResumeLayout(false);
-            this.grbHesab.PerformLayout();
+            this.Load += new System.EventHandler(this.FrmColorTotal_Load);
+            this.grbRange.ResumeLayout(false);
+            this.grbRange.PerformLayout();
+            this.grbSheet.ResumeLayout(false);
+            this.grbSheet.PerformLayout();
             this.grbSelectColumns.ResumeLayout(false);
             this.ResumeLayout(false);
 
@@ -241,19 +241,19 @@ namespace Tools
 
         private System.Windows.Forms.Button btn_OK;
         private System.Windows.Forms.Button btn_Cancel;
-        private System.Windows.Forms.Button btnHesabOpen;
-        private System.Windows.Forms.TextBox txtHesab;
-        private System.Windows.Forms.Label lblHesad;
+        private System.Windows.Forms.Button btnColorCellOpen;
+        private System.Windows.Forms.TextBox txtColorCell;
+        private System.Windows.Forms.Label lblColorCell;
         private System.Windows.Forms.ComboBox cboCode;
         private System.Windows.Forms.Label lblCode;
         private System.Windows.Forms.Label lblSheetName;
-        private System.Windows.Forms.Button btnMezbarOpen;
-        private System.Windows.Forms.TextBox txtMezbar;
-        private System.Windows.Forms.Label lblMezbar;
+        private System.Windows.Forms.Button btnRangeOpen;
+        private System.Windows.Forms.TextBox txtRange;
+        private System.Windows.Forms.Label lblRange;
         private System.Windows.Forms.ComboBox cboSheet;
         private System.Windows.Forms.CheckedListBox cblColumns;
-        private System.Windows.Forms.GroupBox grbMezbar;
-        private System.Windows.Forms.GroupBox grbHesab;
+        private System.Windows.Forms.GroupBox grbRange;
+        private System.Windows.Forms.GroupBox grbSheet;
         private System.Windows.Forms.GroupBox grbSelectColumns;
     }
 }

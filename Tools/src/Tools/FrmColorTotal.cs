@@ -29,14 +29,14 @@ namespace Tools
         }
 
         // 工作表列表，选中活动工作表
-        private void frmMezbarCode_Load(object sender, EventArgs e)
+        private void FrmColorTotal_Load(object sender, EventArgs e)
         {
             cboSheet.Items.AddRange(new ClsExcelObject(application).GetSheets().ToArray());
             cboSheet.SelectedItem = ((Worksheet)application.ActiveSheet).Name;
         }
 
         // 统计区域：所在工作表选入cboSheet，各列标题列入cblColumns，数据单元格的底色列入cboCode
-        private void btnMezbarOpen_Click(object sender, EventArgs e)
+        private void btnRangeOpen_Click(object sender, EventArgs e)
         {
             string address = new ClsExcelObject(application).GetRangeAddress("颜色统计", "请选择统计区域（首行为标题）", true);
             if (address.Length == 0)
@@ -45,7 +45,7 @@ namespace Tools
             }
             int p = address.LastIndexOf(ConstString.SplitterForExcelSheetAndRange);
             cboSheet.SelectedItem = address.Substring(0, p);
-            txtMezbar.Text = address.Substring(p + 1);
+            txtRange.Text = address.Substring(p + 1);
             Range rng = new ClsExcelObject(application).GetRange(address);
             cblColumns.Items.Clear();
             cboCode.Items.Clear();
@@ -64,25 +64,25 @@ namespace Tools
         }
 
         // 颜色样本单元格：其底色为要统计的颜色
-        private void btnHesabOpen_Click(object sender, EventArgs e)
+        private void btnColorCellOpen_Click(object sender, EventArgs e)
         {
             string address = new ClsExcelObject(application).GetCellAddress("颜色统计", "请选择颜色样本单元格", true);
             if (address.Length == 0)
             {
                 return;
             }
-            txtHesab.Text = address;
+            txtColorCell.Text = address;
             cboCode.SelectedItem = AddColor(new ClsExcelObject(application).GetRange(address));
         }
 
         private void btn_OK_Click(object sender, EventArgs e)
         {
-            if (txtMezbar.Text.Length == 0 || cboSheet.SelectedItem == null || cboCode.SelectedItem == null || cblColumns.CheckedIndices.Count == 0)
+            if (txtRange.Text.Length == 0 || cboSheet.SelectedItem == null || cboCode.SelectedItem == null || cblColumns.CheckedIndices.Count == 0)
             {
                 MessageBox.Show("请选择统计区域、颜色和统计列。", "颜色统计");
                 return;
             }
-            Range rng = new ClsExcelObject(application).GetRange(cboSheet.SelectedItem + ConstString.SplitterForExcelSheetAndRange + txtMezbar.Text);
+            Range rng = new ClsExcelObject(application).GetRange(cboSheet.SelectedItem + ConstString.SplitterForExcelSheetAndRange + txtRange.Text);
             List<int> columns = new List<int>();
             foreach (int i in cblColumns.CheckedIndices)
             {

@@ -71,7 +71,7 @@ namespace Tools
         {
             lblRange = new Label { AutoSize = true, Location = new Point(12, 18), Name = "lblRange", Text = "日期区域" };
             txtRange = new TextBox { Location = new Point(80, 15), Name = "txtRange", Size = new Size(150, 21) };
-            btnSelectRange = new Button { Image = Tools.Properties.Resources._5, Location = new Point(232, 14), Name = "btnSelectRange", Size = new Size(28, 23) };
+            btnSelectRange = new Button { Image = Tools.Properties.Resources.SelectRange, Location = new Point(232, 14), Name = "btnSelectRange", Size = new Size(28, 23) };
             lblFormat = new Label { AutoSize = true, Location = new Point(12, 50), Name = "lblFormat", Text = "日期格式" };
             cboFormat = new ComboBox { Location = new Point(80, 47), Name = "cboFormat", Size = new Size(180, 20) };
             cboFormat.Items.AddRange(new object[] { "yyyy/m/d", "yyyy-mm-dd", "yyyy年m月d日", "yyyy.m.d", "yyyy年mm月dd日", "m/d/yyyy" });

@@ -368,7 +368,7 @@ namespace Tools
 			// picPreview
 			// 
 			this.picPreview.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-			this.picPreview.Image = global::Tools.Properties.Resources._103Z3_2;
+			this.picPreview.Image = global::Tools.Properties.Resources.DisplayPreview;
 			this.picPreview.Location = new System.Drawing.Point(6, 20);
 			this.picPreview.Name = "picPreview";
 			this.picPreview.Size = new System.Drawing.Size(377, 304);

@@ -66,7 +66,7 @@ namespace Tools
         /// <param name="sender"></param>
         /// <param name="e"></param>
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Globalization", "CA1305:SpecifyIFormatProvider", MessageId = "123223.ToString")]
-        private void FrmTransform_Load(object sender, EventArgs e)
+        private void FrmInputDate_Load(object sender, EventArgs e)
         {
             ClsThisAddinConfig objThisAddinConfig = new ClsThisAddinConfig(ClsGetThisAddinInfo.PublicPath);
             bool isNow = objThisAddinConfig.ReadConfig<bool>("DateSet", "IsNow", false);
@@ -268,7 +268,7 @@ namespace Tools
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void myfFormatString_Enter(object sender, EventArgs e)
+        private void txtFormat_Enter(object sender, EventArgs e)
         {
         }
 
@@ -317,7 +317,7 @@ namespace Tools
             this.txtFormat.Size = new Size(100, 21);
             this.txtFormat.TabIndex = 2;
             this.txtFormat.TextChanged += new EventHandler(this.txtFormat_TextChanged);
-            this.txtFormat.Enter += new EventHandler(this.myfFormatString_Enter);
+            this.txtFormat.Enter += new EventHandler(this.txtFormat_Enter);
             // 
             // grpFormat
             // 
@@ -425,7 +425,7 @@ namespace Tools
             this.StartPosition = FormStartPosition.CenterScreen;
             this.Text = "插入日期";
             this.FormClosed += new FormClosedEventHandler(this.FrmInputDate_FormClosed);
-            this.Load += new EventHandler(this.FrmTransform_Load);
+            this.Load += new EventHandler(this.FrmInputDate_Load);
             this.grpFormat.ResumeLayout(false);
             this.grpFormat.PerformLayout();
             this.ResumeLayout(false);

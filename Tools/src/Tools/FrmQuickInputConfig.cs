@@ -24,9 +24,9 @@ namespace Tools
         private Label label4;
         private GroupBox groupBox1;
         private GroupBox groupBox2;
-        private Button button2;
-        private Button button1;
-        private Button button3;
+        private Button btnShowAllConfig;
+        private Button btnActivate;
+        private Button btnClose;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public FrmQuickInputConfig(Microsoft.Office.Interop.Excel.Application application)
@@ -37,13 +37,13 @@ namespace Tools
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void button3_Click(object sender, EventArgs e)
+        private void btnClose_Click(object sender, EventArgs e)
         {
             Close();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void button1_Click(object sender, EventArgs e)
+        private void btnShowAllConfig_Click(object sender, EventArgs e)
         {
             FrmQuickInputAllConfig frmQuickInputAllConfig = new FrmQuickInputAllConfig(mExcelApp);
             ClsWinWrap clsWinWrap = new ClsWinWrap(mExcelApp.Hwnd);
@@ -89,7 +89,7 @@ namespace Tools
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void button2_Click(object sender, EventArgs e)
+        private void btnActivate_Click(object sender, EventArgs e)
         {
             ClsThisAddinConfig clsThisAddinConfig = new ClsThisAddinConfig(ClsGetThisAddinInfo.PublicPath);
             ((ClsBaseConfig)(object)clsThisAddinConfig).WriteConfig("QuickInput", "用户配置数据源设定", txtShowFormDataRange.Text);
@@ -128,9 +128,9 @@ namespace Tools
             groupBox1 = new System.Windows.Forms.GroupBox();
             groupBox2 = new System.Windows.Forms.GroupBox();
             btnGetDataRange = new System.Windows.Forms.Button();
-            button2 = new System.Windows.Forms.Button();
-            button1 = new System.Windows.Forms.Button();
-            button3 = new System.Windows.Forms.Button();
+            btnShowAllConfig = new System.Windows.Forms.Button();
+            btnActivate = new System.Windows.Forms.Button();
+            btnClose = new System.Windows.Forms.Button();
             ((System.Windows.Forms.Control)groupBox1).SuspendLayout();
             ((System.Windows.Forms.Control)groupBox2).SuspendLayout();
             ((System.Windows.Forms.Control)this).SuspendLayout();
@@ -207,40 +207,40 @@ namespace Tools
             ((System.Windows.Forms.Control)(object)groupBox2).TabIndex = 23;
             groupBox2.TabStop = false;
             ((System.Windows.Forms.Control)(object)groupBox2).Text = "配置";
-            ((System.Windows.Forms.ButtonBase)(object)btnGetDataRange).Image = (System.Drawing.Image)Tools.Properties.Resources._5;
+            ((System.Windows.Forms.ButtonBase)(object)btnGetDataRange).Image = (System.Drawing.Image)Tools.Properties.Resources.SelectRange;
             ((System.Windows.Forms.Control)(object)btnGetDataRange).Location = new System.Drawing.Point(423, 27);
             ((System.Windows.Forms.Control)(object)btnGetDataRange).Name = "btnGetDataRange";
             ((System.Windows.Forms.Control)(object)btnGetDataRange).Size = new System.Drawing.Size(28, 23);
             ((System.Windows.Forms.Control)(object)btnGetDataRange).TabIndex = 15;
             ((System.Windows.Forms.ButtonBase)(object)btnGetDataRange).UseVisualStyleBackColor = true;
             ((System.Windows.Forms.Control)(object)btnGetDataRange).Click += new System.EventHandler(btnGetDataRange_Click);
-            ((System.Windows.Forms.Control)(object)button2).Location = new System.Drawing.Point(14, 367);
-            ((System.Windows.Forms.Control)(object)button2).Name = "button2";
-            ((System.Windows.Forms.Control)(object)button2).Size = new System.Drawing.Size(122, 27);
-            ((System.Windows.Forms.Control)(object)button2).TabIndex = 24;
-            ((System.Windows.Forms.Control)(object)button2).Text = "显示快捷管理表单";
-            ((System.Windows.Forms.ButtonBase)(object)button2).UseVisualStyleBackColor = true;
-            ((System.Windows.Forms.Control)(object)button2).Click += new System.EventHandler(button1_Click);
-            ((System.Windows.Forms.Control)(object)button1).Location = new System.Drawing.Point(331, 367);
-            ((System.Windows.Forms.Control)(object)button1).Name = "button1";
-            ((System.Windows.Forms.Control)(object)button1).Size = new System.Drawing.Size(75, 27);
-            ((System.Windows.Forms.Control)(object)button1).TabIndex = 25;
-            ((System.Windows.Forms.Control)(object)button1).Text = "设为激活";
-            ((System.Windows.Forms.ButtonBase)(object)button1).UseVisualStyleBackColor = true;
-            ((System.Windows.Forms.Control)(object)button1).Click += new System.EventHandler(button2_Click);
-            ((System.Windows.Forms.Control)(object)button3).Location = new System.Drawing.Point(412, 367);
-            ((System.Windows.Forms.Control)(object)button3).Name = "button3";
-            ((System.Windows.Forms.Control)(object)button3).Size = new System.Drawing.Size(75, 27);
-            ((System.Windows.Forms.Control)(object)button3).TabIndex = 26;
-            ((System.Windows.Forms.Control)(object)button3).Text = "关闭";
-            ((System.Windows.Forms.ButtonBase)(object)button3).UseVisualStyleBackColor = true;
-            ((System.Windows.Forms.Control)(object)button3).Click += new System.EventHandler(button3_Click);
+            ((System.Windows.Forms.Control)(object)btnShowAllConfig).Location = new System.Drawing.Point(14, 367);
+            ((System.Windows.Forms.Control)(object)btnShowAllConfig).Name = "btnShowAllConfig";
+            ((System.Windows.Forms.Control)(object)btnShowAllConfig).Size = new System.Drawing.Size(122, 27);
+            ((System.Windows.Forms.Control)(object)btnShowAllConfig).TabIndex = 24;
+            ((System.Windows.Forms.Control)(object)btnShowAllConfig).Text = "显示快捷管理表单";
+            ((System.Windows.Forms.ButtonBase)(object)btnShowAllConfig).UseVisualStyleBackColor = true;
+            ((System.Windows.Forms.Control)(object)btnShowAllConfig).Click += new System.EventHandler(btnShowAllConfig_Click);
+            ((System.Windows.Forms.Control)(object)btnActivate).Location = new System.Drawing.Point(331, 367);
+            ((System.Windows.Forms.Control)(object)btnActivate).Name = "btnActivate";
+            ((System.Windows.Forms.Control)(object)btnActivate).Size = new System.Drawing.Size(75, 27);
+            ((System.Windows.Forms.Control)(object)btnActivate).TabIndex = 25;
+            ((System.Windows.Forms.Control)(object)btnActivate).Text = "设为激活";
+            ((System.Windows.Forms.ButtonBase)(object)btnActivate).UseVisualStyleBackColor = true;
+            ((System.Windows.Forms.Control)(object)btnActivate).Click += new System.EventHandler(btnActivate_Click);
+            ((System.Windows.Forms.Control)(object)btnClose).Location = new System.Drawing.Point(412, 367);
+            ((System.Windows.Forms.Control)(object)btnClose).Name = "btnClose";
+            ((System.Windows.Forms.Control)(object)btnClose).Size = new System.Drawing.Size(75, 27);
+            ((System.Windows.Forms.Control)(object)btnClose).TabIndex = 26;
+            ((System.Windows.Forms.Control)(object)btnClose).Text = "关闭";
+            ((System.Windows.Forms.ButtonBase)(object)btnClose).UseVisualStyleBackColor = true;
+            ((System.Windows.Forms.Control)(object)btnClose).Click += new System.EventHandler(btnClose_Click);
             ((System.Windows.Forms.ContainerControl)this).AutoScaleDimensions = new System.Drawing.SizeF(6f, 12f);
             ((ContainerControl)this).AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             ((Form)this).ClientSize = new System.Drawing.Size(502, 407);
-            ((System.Windows.Forms.Control)this).Controls.Add((System.Windows.Forms.Control)(object)button3);
-            ((System.Windows.Forms.Control)this).Controls.Add((System.Windows.Forms.Control)(object)button1);
-            ((System.Windows.Forms.Control)this).Controls.Add((System.Windows.Forms.Control)(object)button2);
+            ((System.Windows.Forms.Control)this).Controls.Add((System.Windows.Forms.Control)(object)btnClose);
+            ((System.Windows.Forms.Control)this).Controls.Add((System.Windows.Forms.Control)(object)btnActivate);
+            ((System.Windows.Forms.Control)this).Controls.Add((System.Windows.Forms.Control)(object)btnShowAllConfig);
             ((System.Windows.Forms.Control)this).Controls.Add((System.Windows.Forms.Control)(object)groupBox2);
             ((System.Windows.Forms.Control)this).Controls.Add((System.Windows.Forms.Control)(object)groupBox1);
             ((Form)this).FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
