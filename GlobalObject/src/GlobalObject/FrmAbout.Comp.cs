@@ -148,7 +148,7 @@ namespace DorreRen
             StartPosition = FormStartPosition.CenterScreen;
             Text = "+PDJcxSVzVmJNlU04ZD0Mg";
             Load += new EventHandler(FrmAbout_Load);
-            Paint += new PaintEventHandler(ControlPaint);
+            Paint += new PaintEventHandler(FrmAbout_Paint);
             ((ISupportInitialize)pictureBox1).EndInit();
             ResumeLayout(false);
             PerformLayout();

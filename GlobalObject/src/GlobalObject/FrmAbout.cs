@@ -15,45 +15,45 @@ namespace DorreRen
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void ControlPaint(object e, PaintEventArgs o)
+        private void FrmAbout_Paint(object sender, PaintEventArgs e)
         {
-            Graphics graphics = o.Graphics;
+            Graphics graphics = e.Graphics;
             graphics.DrawLine(Pens.LightGray, 15, 60, Width - 30, 60);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void FrmAbout_Load(object e, EventArgs o)
+        private void FrmAbout_Load(object sender, EventArgs e)
         {
             lblVersion.Text = lblVersion.Text + ClsGetThisAddinInfo.FullVersionNumber;
             lblVersionType.Text = lblVersionType.Text + ClsGetThisAddinInfo.GetVersionTypeName();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void button1_Click(object e, EventArgs o)
+        private void button1_Click(object sender, EventArgs e)
         {
             Close();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void lnkGuide_LinkClicked(object e, LinkLabelLinkClickedEventArgs o)
+        private void lnkGuide_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             Process.Start("9v7oucWHcgTr3hK2l6p78oIGY26CgbInx+iWoet0Zc4");
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void lnkGitHub_LinkClicked(object e, LinkLabelLinkClickedEventArgs o)
+        private void lnkGitHub_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             Process.Start("OlL3SIHr/LfvzQYpqKRHd7mujV8aOn2vwFpkYw/vWmg");
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void lnkHelp_LinkClicked(object e, LinkLabelLinkClickedEventArgs o)
+        private void lnkHelp_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             ClsGetThisAddinInfo.OpenHelpLink();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void lnkRecommend_LinkClicked(object e, LinkLabelLinkClickedEventArgs o)
+        private void lnkRecommend_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             ClsGetThisAddinInfo.OpenAllProductLink();
         }

@@ -40,7 +40,7 @@ namespace DorreRen
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void btnCancel_Click(object e, EventArgs o)
+        private void btnCancel_Click(object sender, EventArgs e)
         {
             Result = "";
             DialogResult = DialogResult.Cancel;
@@ -48,7 +48,7 @@ namespace DorreRen
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void btnOK_Click(object e, EventArgs o)
+        private void btnOK_Click(object sender, EventArgs e)
         {
             Result = textBox1.Text;
             DialogResult = DialogResult.OK;
@@ -56,9 +56,9 @@ namespace DorreRen
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void textBox1_KeyPress(object e, KeyPressEventArgs o)
+        private void textBox1_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (o.KeyChar == '\r')
+            if (e.KeyChar == '\r')
             {
                 Result = textBox1.Text;
                 Close();

@@ -62,7 +62,7 @@ namespace GlobalObject.Properties
             }
         }
 
-        internal static Bitmap Image1
+        internal static Bitmap logo
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
@@ -72,7 +72,7 @@ namespace GlobalObject.Properties
             }
         }
 
-        internal static Bitmap Image2
+        internal static Bitmap vipMark
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
@@ -82,7 +82,7 @@ namespace GlobalObject.Properties
             }
         }
 
-        internal static Bitmap Image3
+        internal static Bitmap qrcode
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
