@@ -312,7 +312,7 @@ namespace Optimize
             // 
             // groupBox2
             // 
-            groupBox2.Controls.Add((System.Windows.Forms.Control)txtByText);
+            groupBox2.Controls.Add(txtByText);
             groupBox2.Location = new System.Drawing.Point(12, 105);
             groupBox2.Name = StringTable.Get(11058);
             groupBox2.Size = new System.Drawing.Size(200, 62);
@@ -331,7 +331,7 @@ namespace Optimize
             // 
             // groupBox4
             // 
-            groupBox4.Controls.Add((System.Windows.Forms.Control)textBox1);
+            groupBox4.Controls.Add(textBox1);
             groupBox4.Location = new System.Drawing.Point(220, 12);
             groupBox4.Name = StringTable.Get(6426);
             groupBox4.Size = new System.Drawing.Size(223, 306);
@@ -372,12 +372,12 @@ namespace Optimize
             // 
             // groupBox1
             // 
-            groupBox1.Controls.Add((System.Windows.Forms.Control)numDeleteLength);
-            groupBox1.Controls.Add((System.Windows.Forms.Control)label1);
-            groupBox1.Controls.Add((System.Windows.Forms.Control)numPosition);
-            groupBox1.Controls.Add((System.Windows.Forms.Control)rbPosition);
-            groupBox1.Controls.Add((System.Windows.Forms.Control)rbLast);
-            groupBox1.Controls.Add((System.Windows.Forms.Control)rbFront);
+            groupBox1.Controls.Add(numDeleteLength);
+            groupBox1.Controls.Add(label1);
+            groupBox1.Controls.Add(numPosition);
+            groupBox1.Controls.Add(rbPosition);
+            groupBox1.Controls.Add(rbLast);
+            groupBox1.Controls.Add(rbFront);
             groupBox1.Enabled = false;
             groupBox1.Location = new System.Drawing.Point(12, 174);
             groupBox1.Name = StringTable.Get(11092);
@@ -480,8 +480,8 @@ namespace Optimize
             // 
             // groupBox3
             // 
-            groupBox3.Controls.Add((System.Windows.Forms.Control)rbDeletePosition);
-            groupBox3.Controls.Add((System.Windows.Forms.Control)rbIsByText);
+            groupBox3.Controls.Add(rbDeletePosition);
+            groupBox3.Controls.Add(rbIsByText);
             groupBox3.Location = new System.Drawing.Point(12, 12);
             groupBox3.Name = StringTable.Get(6044);
             groupBox3.Size = new System.Drawing.Size(200, 87);
@@ -518,13 +518,13 @@ namespace Optimize
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             ClientSize = new System.Drawing.Size(455, 365);
-            this.Controls.Add((System.Windows.Forms.Control)groupBox3);
-            this.Controls.Add((System.Windows.Forms.Control)groupBox1);
-            this.Controls.Add((System.Windows.Forms.Control)cbIsIncludeFormula);
-            this.Controls.Add((System.Windows.Forms.Control)btnCancel);
-            this.Controls.Add((System.Windows.Forms.Control)btnOK);
-            this.Controls.Add((System.Windows.Forms.Control)groupBox4);
-            this.Controls.Add((System.Windows.Forms.Control)groupBox2);
+            this.Controls.Add(groupBox3);
+            this.Controls.Add(groupBox1);
+            this.Controls.Add(cbIsIncludeFormula);
+            this.Controls.Add(btnCancel);
+            this.Controls.Add(btnOK);
+            this.Controls.Add(groupBox4);
+            this.Controls.Add(groupBox2);
             FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             MaximizeBox = false;
             MinimizeBox = false;

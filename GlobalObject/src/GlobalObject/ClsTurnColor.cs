@@ -17,9 +17,9 @@ namespace DorreRen
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static int ColorNet2Vba(Color netColor)
         {
-            int r = (int) netColor.R;
-            int g = (int) (netColor.G * 0x100);
-            int b = (int) (netColor.B * 0x10000);
+            int r = netColor.R;
+            int g = netColor.G * 0x100;
+            int b = netColor.B * 0x10000;
             return ((r + g) + b);
         }
     }

@@ -120,7 +120,7 @@ namespace Optimize
 
         private void chkIsSkipSame_CheckedChanged(object o, EventArgs e)
         {
-            IsSkipSame = chkIsSkipSame.Checked ? true : false;
+            IsSkipSame = chkIsSkipSame.Checked;
             txtPreview_Fill();
         }
 
