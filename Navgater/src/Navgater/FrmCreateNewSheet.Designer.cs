@@ -285,7 +285,7 @@ namespace Navgater
             this.Name = "FrmCreateNewSheet";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Create New Sheet";
-            this.Load += new System.EventHandler(this.Form1_Load);
+            this.Load += new System.EventHandler(this.FrmCreateNewSheet_Load);
             this.Name_gb.ResumeLayout(false);
             this.Name_gb.PerformLayout();
             this.TypeGbox.ResumeLayout(false);

@@ -11,7 +11,7 @@ namespace Navgater
     {
         // 参照表列出工作簿的所有工作表，默认为当前工作表
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void Form1_Load(object sender, EventArgs e)
+        private void FrmCreateNewSheet_Load(object sender, EventArgs e)
         {
             var excel = new ClsExcelObject(myApplication);
             cmb_SheetReference.Items.AddRange(excel.GetSheets().ToArray());
