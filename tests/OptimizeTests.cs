@@ -268,11 +268,11 @@ namespace Tests
             var app = Book.New(Row("ab"), Row(12), Row("=LEN(A1)"));
             app.At("A1:A3").Select();
             var optimize = new ClsOptimize(app);
-            string[] lines = Dialog(optimize.AddText, "txtOld", f => Set<TextBox>(f, "txtNewText", t => t.Text = "X"));
+            string[] lines = Dialog(optimize.AddText, "txtPreview", f => Set<TextBox>(f, "txtNewText", t => t.Text = "X"));
             Assert.Equal(new[] { "Xab", "X12" }, lines);
             Assert.Equal(lines.Concat(new[] { "=LEN(A1)" }), Texts(app, "A1:A3", true));
 
-            lines = Dialog(optimize.AddText, "txtOld", f =>
+            lines = Dialog(optimize.AddText, "txtPreview", f =>
             {
                 Set<RadioButton>(f, "rabPosition", r => r.Checked = true);
                 Set<TextBox>(f, "txtNewText", t => t.Text = "-");
@@ -280,7 +280,7 @@ namespace Tests
             Assert.Equal(new[] { "X-ab", "X-12" }, lines);
             Assert.Equal(lines, Texts(app, "A1:A2"));
 
-            lines = Dialog(optimize.AddText, "txtOld", f =>
+            lines = Dialog(optimize.AddText, "txtPreview", f =>
             {
                 Set<RadioButton>(f, "rabLast", r => r.Checked = true);
                 Set<CheckBox>(f, "chkIsIncludeFormula", c => c.Checked = true);

@@ -344,12 +344,12 @@ namespace Optimize
             this.chkIsIncludeFormula.CheckedChanged += new System.EventHandler(this.chkIsIncludeFormula_CheckedChanged);
 
             //
-            // txtOld
+            // txtPreview
             //
             this.txtPreview.BackColor = System.Drawing.Color.White;
             this.txtPreview.Location = new System.Drawing.Point(7, 24);
             this.txtPreview.Multiline = true;
-            this.txtPreview.Name = "txtOld";
+            this.txtPreview.Name = "txtPreview";
             this.txtPreview.ReadOnly = true;
             this.txtPreview.Size = new System.Drawing.Size(210, 270);
             this.txtPreview.TabIndex = 0;
