@@ -434,7 +434,7 @@ namespace DorreRen
         public List<string> GetSheets()
         {
             var rValue = new List<string>();
-            var tsh = ThisWorkbook.Sheets;
+            var tsh = ThisWorkbook.Worksheets;
             foreach (Excel.Worksheet tw in tsh)
             {
                 rValue.Add(tw.Name);
@@ -793,7 +793,7 @@ namespace DorreRen
             {
                 if ((intColumnNum / 26) != 1)
                 {
-                    rValue = ((char)((intColumnNum / 26) + 63)).ToString();
+                    rValue = GetColumnNameByNum((intColumnNum / 26) - 1);
                 }
                 return rValue + ((char)(26 + 64)).ToString();
             }
@@ -801,7 +801,7 @@ namespace DorreRen
             {
                 if ((intColumnNum / 26) != 0)
                 {
-                    rValue = ((char)((intColumnNum / 26) + 64)).ToString();
+                    rValue = GetColumnNameByNum(intColumnNum / 26);
                 }
                 return rValue + ((char)((intColumnNum % 26) + 64)).ToString();
             }
@@ -812,7 +812,11 @@ namespace DorreRen
 #endif
         public static int GetColumnNumByName(string strColumnName)
         {
-            int rValue = (((int)strColumnName[0] - 64) * (strColumnName.Length - 1) * 26) + (int)strColumnName[strColumnName.Length - 1] - 64;
+            int rValue = 0;
+            foreach (char c in strColumnName)
+            {
+                rValue = rValue * 26 + (int)c - 64;
+            }
             return rValue;
         }
 
