@@ -30,8 +30,6 @@ namespace DorreRen
                     if (enumExcelStatus != eStatus)
                     {
                         //状态改变
-                        enumExcelStatus = eStatus;
-
                         if (eStatus == EnumExcelStatus.None)
                         {
                             //没有打开工作簿
@@ -53,6 +51,7 @@ namespace DorreRen
                         {
                             UnEditedRibbon();
                         }
+                        enumExcelStatus = eStatus;
 
                     }
 
