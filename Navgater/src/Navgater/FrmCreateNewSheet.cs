@@ -91,7 +91,7 @@ namespace Navgater
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static void AddSheetLink(Excel.Range cell, string sheetName)
         {
-            cell.Worksheet.Hyperlinks.Add(cell, "", "'" + sheetName + "'!A1", Type.Missing, sheetName);
+            cell.Worksheet.Hyperlinks.Add(cell, "", "'" + sheetName.Replace("'", "''") + "'!A1", Type.Missing, sheetName);
         }
     }
 }

@@ -61,8 +61,13 @@ namespace Navgater
 
             string text = StringTable.Get(2174);
             g.Clear(Color.White);
-            g.FillRectangle(new SolidBrush(HighLightBackColor), 4, 4, picPreview.Width - 10, picPreview.Height - 10);
-            g.DrawString(text, new Font(StringTable.Get(508), 10), new SolidBrush(HighLightFontColor), 64, 10);
+            using (var backBrush = new SolidBrush(HighLightBackColor))
+            using (var font = new Font(StringTable.Get(508), 10))
+            using (var fontBrush = new SolidBrush(HighLightFontColor))
+            {
+                g.FillRectangle(backBrush, 4, 4, picPreview.Width - 10, picPreview.Height - 10);
+                g.DrawString(text, font, fontBrush, 64, 10);
+            }
         }
 
         public void LoadWhereType()
@@ -90,6 +95,7 @@ namespace Navgater
             dialog.Color = HighLightBackColor;
             dialog.ShowDialog();
             HighLightBackColor = dialog.Color;
+            dialog.Dispose();
 
             picPreview.Refresh();
         }
@@ -100,6 +106,7 @@ namespace Navgater
             dialog.Color = HighLightFontColor;
             dialog.ShowDialog();
             HighLightFontColor = dialog.Color;
+            dialog.Dispose();
 
             picPreview.Refresh();
         }
