@@ -10,9 +10,9 @@ namespace Optimize
  public partial class FrmDeleteShapes : Form
  {
   private Microsoft.Office.Interop.Excel.Application excelApp;
-  private bool firstLoadDone;
-  private bool secondLoadDone;
-  private bool thirdLoadDone;
+  private volatile bool firstLoadDone;
+  private volatile bool secondLoadDone;
+  private volatile bool thirdLoadDone;
   private IContainer components = null;
   private GroupBox groupBox1;
   private CheckBox checkBox1;

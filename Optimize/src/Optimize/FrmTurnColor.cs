@@ -112,6 +112,8 @@ namespace Optimize
 		{
 			lblFirstColor.BackColor=FirstColor;
 			lblSecondColor.BackColor=SecondColor;
+			chkRowBorder.Checked=UseRowBorder;
+			chkColBorder.Checked=UseColBorder;
 			if(TurnColorType==EnumTurnColorType.ByColumn)rdoByColumn.Checked=true;
 		}
 		
@@ -205,14 +207,18 @@ namespace Optimize
 					GDI.DrawLine(Pens.Gray,0,i*Row,Rect.Right,i*Row);
 				}//for
 			}//if
+			Brush_1.Dispose();
+			Brush_2.Dispose();
 		}
 		
 		private Color SelectColor(Color color)
 		{
-			ColorDialog my=new ColorDialog();
-			my.Color=color;
-			my.ShowDialog();
-			return my.Color;
+			using(ColorDialog my=new ColorDialog())
+			{
+				my.Color=color;
+				my.ShowDialog();
+				return my.Color;
+			}
 		}
 
 		private void btnCancel_Click(object sender, System.EventArgs e)
