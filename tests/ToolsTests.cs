@@ -61,7 +61,7 @@ namespace Tests
             app.At("D5").Formula = "=MAX(B1:B2)";
             Assert.Equal("看起来是正常的！", Check(app, "D1"));
             Assert.Equal("暂不支持分析此公式：=ROUND(A1,0)", Check(app, "D2"));
-            Assert.Equal("参考数组,有* ,或D", Check(app, "D3"));
+            Assert.Equal("参考数组,有* ,或乘", Check(app, "D3"));
             Assert.Equal("求和区域有文本!", Check(app, "D4"));
             Assert.Equal("第二参数为隐藏单元格B1,B2，所以结果为0", Check(app, "D5"));
             Assert.Equal("活动单元格没有公式！", Check(app, "A1"));

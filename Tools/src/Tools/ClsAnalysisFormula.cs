@@ -139,9 +139,9 @@ namespace Tools
                 }
                 builder.Append (c);
             }
-            if(m.EndsWith (",")==true )
+            if(builder.Length >0 || m.EndsWith (",")==true )
             {
-                ss.Add ("");
+                ss.Add (builder.ToString () );
             }
             return ss;
         }
@@ -159,7 +159,7 @@ namespace Tools
                 return;
             }
             string s1="+-*/并或";
-            string s2="ANDOR";
+            string[] s2={"加","减","乘","除","AND","OR"};
 
             foreach(char c in s )
             {
@@ -201,7 +201,7 @@ namespace Tools
             p=s.IndexOf ("NUM");
             if(p>-1)
             {
-                string s1=GetContinuous (s.Substring (p+8) );
+                string s1=GetContinuous (s.Substring (Math.Min (p+8, s.Length) ) );
                 List<string> ss;
                 if(s1.Length >2)
                 {
@@ -273,28 +273,28 @@ namespace Tools
             string s=rng.Formula;
             int p=-1;
 
+            if(s.IndexOf ("NUM*2-1")>-1)
+            {
+                MessageBox.Show ("每一个序列(偶数位-奇数位)的差值，此可能是数组引用，如对相邻飞行航迹，相邻两条航迹的 x 差列表 ","提示");
+                return;
+            }
             p=s.IndexOf ("NUM");
             if(p>-1)
             {
                 MessageBox.Show ("第一参数是序列(数组)，注意最大值区域的是否是序列(一维)，序列的连续与否","提示");
                 return;
             }
-            if(s.IndexOf ("NUM*2-1")>-1)
-            {
-                MessageBox.Show ("每一个序列(偶数位-奇数位)的差值，此可能是数组引用，如对相邻飞行航迹，相邻两条航迹的 x 差列表 ","提示");
-                return;
-            }
-            if(s.IndexOf ("+-")>-1)
+            if(s.IndexOfAny ("+-".ToCharArray () )>-1)
             {
                 MessageBox.Show ("可能是参考数组（没有参照未完成）,有+-","提示");
                 return;
             }
-            if(s.IndexOf ("*/")>-1)
+            if(s.IndexOfAny ("*/".ToCharArray () )>-1)
             {
                 MessageBox.Show ("可能是参考数组（没有参照未完成）,有*/","提示");
                 return;
             }
-            if(s.IndexOf ("&并或")>-1)
+            if(s.IndexOfAny ("&并或".ToCharArray () )>-1)
             {
                 MessageBox.Show ("可能是参考数组（没有参照未完成）,有&并或","提示");
                 return;

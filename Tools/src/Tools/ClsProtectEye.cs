@@ -55,7 +55,7 @@ namespace Tools
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void OnWorkbookNewSheet(Workbook workbook, object sheet)
         {
-            if (IsOpen && ExcelApplication.ScreenUpdating)
+            if (IsOpen && ExcelApplication.ScreenUpdating && sheet is Worksheet)
             {
                 SetPictureBackgroundSheet((Worksheet)sheet);
             }
@@ -103,7 +103,7 @@ namespace Tools
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void OnSheetDeactivate(object sheet)
         {
-            if (IsOpen && ExcelApplication.ScreenUpdating)
+            if (IsOpen && ExcelApplication.ScreenUpdating && sheet is Worksheet)
             {
                 RemovePictureBackgroundSheet((Worksheet)sheet);
             }

@@ -108,6 +108,10 @@ namespace Tools
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private bool LocalCurrentFile(string path, string content)
         {
+            if (content.IndexOfAny(Path.GetInvalidPathChars()) >= 0)
+            {
+                return false;
+            }
             string filePath = Path.Combine(path, content);
             return File.Exists(filePath);
         }

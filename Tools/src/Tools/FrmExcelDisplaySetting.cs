@@ -91,6 +91,7 @@ namespace Tools
 
 				g.DrawLine(Pens.White, 294, 71, 294, 274);
 				g.DrawLine(pen, 294, 71, 294, 274);
+				pen.Dispose();
 			}
 			if (chkHeadings.Checked == false)
 			{
@@ -131,6 +132,7 @@ namespace Tools
 
 			if (chkVerticalScrollBar.Checked == false)
 				g.FillRectangle(Brushes.White, 359, 57, 18, 218); 
+			f.Dispose();
 		}
 
 		private void chkOpenDate_CheckedChanged(object sender, System.EventArgs e)

@@ -91,11 +91,11 @@ namespace Tools
             if (top < 0)
                 top = 0;
 
-            if (left >= workingRectangle.Right)
+            if (left + this.Width > workingRectangle.Right)
             {
                 left = workingRectangle.Right - this.Width;
             }
-            if (top >= workingRectangle.Bottom)
+            if (top + this.Height > workingRectangle.Bottom)
             {
                 top = workingRectangle.Bottom - this.Height;
             }
@@ -220,6 +220,7 @@ namespace Tools
                 this.txtFormat.Text = objForm.Format;
                 this.UpdateLbl();
             }
+            objForm.Dispose();
         }
 
         /// <summary>
