@@ -53,7 +53,7 @@ namespace Navgater
             }
             lb_WarnStop();
             Excel.Worksheet reference = excel.ThisWorkbook.Sheets[cmb_SheetReference.Text];
-            Excel.Worksheet first = excel.ThisWorkbook.Sheets[1];
+            Excel.Worksheet first = excel.ThisWorkbook.Worksheets[1];
             Excel.Worksheet after = reference;
             var created = new List<Excel.Worksheet>();
             for (int i = 0; i < count; i++)
